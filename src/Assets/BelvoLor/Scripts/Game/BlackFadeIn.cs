@@ -1,0 +1,27 @@
+	using UnityEngine;
+
+public class BlackFadeIn : MonoBehaviour {
+	
+	public GUITexture blackTexture;
+	
+	// Use this for initialization
+	void Start () {
+		
+		transform.position = new Vector3(0,0,6f);
+		var amountToFadeIn = blackTexture.color;
+		amountToFadeIn.a = 1f;
+		blackTexture.color = amountToFadeIn;
+		blackTexture.pixelInset = new Rect(0,0,Screen.width,Screen.height);
+		iTween.FadeTo(blackTexture.gameObject,iTween.Hash("alpha",0, "easeType", "linear", "time", 1.4f, "oncomplete","OnComplete", "oncompletetarget", gameObject));
+	
+	}
+	
+	void OnComplete()
+	{
+		Destroy(gameObject);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+}

@@ -1,0 +1,53 @@
+using UnityEngine;
+
+public class CharacterHitDetector : MonoBehaviour {
+    public bool isColliding;
+    public bool isFloorColliding;
+    public Character character;
+
+    void Awake() {
+
+    }
+
+
+    void OnCollisionEnter2D(Collision2D collider) {
+        if (collider.collider.tag.Equals("floor") || collider.collider.tag.Equals("obstacle")) {
+            if (collider.gameObject.GetComponent<ObstacleBase>()) {
+                collider.gameObject.GetComponent<ObstacleBase>().DestroyObstacle(character.onAttack);
+            }
+
+
+			CreateExplotion(collider.contacts[0].point);
+            character.loseLife();
+        }
+    }
+
+    void OnTriggerEnter2D(Collider2D collider) {
+        if (collider.tag.Equals("floor") || collider.tag.Equals("obstacle")) {
+            if (collider.gameObject.GetComponent<ObstacleBase>()) {
+                collider.gameObject.GetComponent<ObstacleBase>().DestroyObstacle(character.onAttack);
+                if(!character.onAttack)
+                    character.loseLife();
+            }
+        }
+    }
+
+    // Update is called once per frame
+    void Update() {
+        if (isFloorColliding) {
+            isColliding = true;
+        } else {
+            isColliding = false;
+        }
+        isFloorColliding = false;
+    }
+
+    public void CreateExplotion(Vector2 pos) {
+
+        Transform explotion = Instantiate(character.explotionPrefab, pos, Quaternion.identity) as Transform;
+        explotion.parent = null;
+    }
+
+
+
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class RabitController : MonoBehaviour
+{
+	public Rabit rabit;
+	private GameLogic gameLogic;
+	
+	public Vector2 finalPos;
+	public Vector3 leftLimit;
+	public Vector3 rightLimit;
+	
+	private void Start ()
+	{
+		gameLogic = GameObject.Find("GameLogic").GetComponent<GameLogic>();
+	}
+	
+	private void Update ()
+	{
+		Vector3 rabitPos = rabit.transform.position;
+		
+		if(gameLogic.inputManager.touchBegan) {
+			Vector3 targetPos = new Vector3(gameLogic.inputManager.touchPos.x, gameLogic.inputManager.touchPos.y, 0);
+			Vector3 t = Camera.main.ScreenToWorldPoint(targetPos);
+			finalPos = t;
+			Debug.Log("FINAL POS:" + targetPos + "-" + t);
+		}
+
+	}
+}

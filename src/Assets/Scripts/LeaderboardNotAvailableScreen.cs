@@ -1,0 +1,62 @@
+using UnityEngine;
+
+public class LeaderboardNotAvailableScreen : MonoBehaviour {
+
+	public Vector3 finalPos;
+	
+	public GUITexture bgTransparent;
+
+	private GameLogic gameLogic;
+
+	public ButtonBase closeButton;
+
+	public System.Collections.Generic.List<ButtonBase> buttons = new System.Collections.Generic.List<ButtonBase>();
+
+	// Use this for initialization
+	void Start () {
+
+		closeButton.OnTapCallbackFunction += OnCloseButtonPressed;
+		
+		transform.position = new Vector3(0.5f, 1.4f, 10f);
+		
+		CreateTransparentBg();
+		
+		iTween.FadeTo( bgTransparent.gameObject, iTween.Hash( "alpha", 0.2f, "easeType", "linear", "time", 0.4f, "oncomplete", "OnInitTransitionComplete", "oncompletetarget", gameObject ) );
+		
+		iTween.MoveTo(gameObject, iTween.Hash("y", 0.5f, "easeType", "easeOutQuad", "time", 0.4f));
+	}
+	
+	void OnCloseButtonPressed() {
+		Close();
+	}
+	
+	public void Close() {
+		
+		
+		iTween.MoveTo(gameObject, iTween.Hash("y", 1.5f, "easeType", "easeOutQuad", "time", 0.4f));
+		
+		iTween.FadeTo( bgTransparent.gameObject, iTween.Hash("alpha", 0f, "easeType", "linear", "time", 0.4f, "oncomplete", "OnExitTransitionComplete", "oncompletetarget", gameObject) );
+		
+		
+	}
+	
+	void OnExitTransitionComplete() {
+		
+		Destroy(bgTransparent.gameObject);
+		Destroy(gameObject);
+		
+	}
+	
+	void CreateTransparentBg() {
+		
+		bgTransparent.transform.parent = null;
+		
+		bgTransparent.transform.position = new Vector3(0.5f, 0.5f, 2.3f);
+		
+		bgTransparent.pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width + 4, Screen.height + 4);
+		
+		Color color = bgTransparent.color;
+		color.a = 0;
+		bgTransparent.color = color;
+	}
+}

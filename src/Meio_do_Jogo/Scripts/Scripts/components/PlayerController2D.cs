@@ -1,0 +1,4 @@
+using UnityEngine;
+
+public class PlayerController2D : MonoBehaviour {
+}

@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class HowToPlayTextures : MonoBehaviour {
+
+	void Start () {
+	
+	}
+
+	void Update () {
+	
+	}
+}
