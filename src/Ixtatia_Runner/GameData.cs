@@ -8,7 +8,7 @@ public class GameData : MonoBehaviour {
 	public static int levelsComplete = 10;
 	public static int totalLevels = 7;
 
-    public static List<int> levelStars = new List<int>();
+    public static List<int> levelStars = new List<int>(new int[5]);
 	
 	// Use this for initialization
 	void Start () {

@@ -24,6 +24,7 @@ public class DiamondPowerUp : PowerUpBase {
 		_gameLogic.AddScore (score, true, transform.position);
 		gameLogic.character.DropEatSound ();
 		CreateConsumeEffect ();
+		if (!string.IsNullOrEmpty (foodEventName)) _gameLogic.gameEventsSystem.NewEvent (foodEventName);
 		return isActuallyConsumed;
 	}
 }

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameLogicIdleState : FSMState<GameLogic>
+{
+	public override void Enter ()
+	{
+		Owner.character.SetMoveIdleState();
+	}
+}

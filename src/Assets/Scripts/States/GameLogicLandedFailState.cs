@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameLogicLandedFailState : FSMState<GameLogic>
+{
+	public override void Enter ()
+	{
+		Owner.inputManager.SetInactive();
+	}
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class GameLogicLandedState : FSMState<GameLogic>
+{
+	public override void Enter ()
+	{
+		Owner.inputManager.SetInactive();
+	}
+}
