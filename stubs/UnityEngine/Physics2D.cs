@@ -64,9 +64,9 @@ namespace UnityEngine
 			for (int i = 0; i < n; i++) { bs[i] = cs[i].Body(); cs[i].Box(out mins[i], out maxs[i]); }
 			List<Contact> now = new List<Contact>();
 			for (int i = 0; i < n; i++)
-				for (int j = i + 1; j < n; j++)
+				for (int j = 0; j < n && bs[i]; j++)
 				{
-					if (bs[i] == bs[j]) continue;
+					if (j == i || bs[j] && j < i || ReferenceEquals(bs[i], bs[j])) continue;
 					bool trigger = cs[i].isTrigger || cs[j].isTrigger, da = bs[i] && !bs[i].isKinematic, db = bs[j] && !bs[j].isKinematic;
 					if (!trigger && !da && !db) continue;
 					float x0 = Mathf.Max(mins[i].x, mins[j].x), x1 = Mathf.Min(maxs[i].x, maxs[j].x);
