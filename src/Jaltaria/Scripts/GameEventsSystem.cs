@@ -133,7 +133,6 @@ public class GameEventsSystem : MonoBehaviour {
 	public void OnEventCompleted(GameEvent gameEvent)
 	{
 		PlayerPrefs.SetString("objective" + gameEventList.IndexOf(gameEvent), "completed");
-		PlayerPrefs.Save();
 		gameLogic.ShowObjectiveMessage(gameEvent.description);
 		bool complete = true;
 		for (int i = 0; i < gameEventList.Count; i++)
