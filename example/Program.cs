@@ -31,8 +31,12 @@ static class Program
 		Func<bool> running = () => gl.FSM.currentState is GameLogicRunnerState;
 		Engine.Run(60);
 		SavesScreen saves = Object.FindObjectOfType<SavesScreen>();
-		if (saves) Press("chooses to play locally on the save options over the menu", saves.startLocalButton);
-		else Press("clicks Play", Object.FindObjectOfType<PlayButton>());
+		if (saves)
+		{
+			Press("closes the save options shown over the menu", saves.closeButton);
+			Engine.Run(60);
+		}
+		Press("clicks Play", Object.FindObjectOfType<PlayButton>());
 		Engine.Run(300, () => running() || Object.FindObjectOfType<HowToPlay>());
 		HowToPlay howTo = Object.FindObjectOfType<HowToPlay>();
 		if (howTo)
@@ -44,15 +48,15 @@ static class Program
 		Say(running() ? "runs" : "never got to run");
 		for (int f = 0; f < 5000 && !Object.FindObjectOfType<FinalScreen>(); f++)
 		{
-			int k = f % 80;
-			if (k == 0 || k == 14) Input.PressKey(KeyCode.UpArrow);
-			if (k == 1 || k == 32) Input.ReleaseKey(KeyCode.UpArrow);
-			if (k == 50 && gl.guiStamina.totalFarts > 0)
+			int k = f % 70;
+			if (k == 0 || k == 12) Input.PressKey(KeyCode.UpArrow);
+			if (k == 1 || k == 27) Input.ReleaseKey(KeyCode.UpArrow);
+			if (k == 40 && gl.guiStamina.totalFarts > 0)
 			{
 				Say("super fart");
 				Input.PressKey(KeyCode.RightArrow);
 			}
-			if (k == 51) Input.ReleaseKey(KeyCode.RightArrow);
+			if (k == 41) Input.ReleaseKey(KeyCode.RightArrow);
 			Engine.Frame();
 			if (!gl && Logic()) gl = Logic();
 		}
@@ -76,7 +80,7 @@ static class Program
 		Input.ReleaseKey(KeyCode.UpArrow);
 		Func<bool> landed = () => gl.FSM.currentState is GameLogicLandedState || gl.character.FSM.currentState is CharacterDeathState;
 		Engine.Run(3000, landed);
-		Console.WriteLine("== " + (landed() ? "landed" : "not landed") + ": launch power " + gl.launchPow.ToString("0.00") + ", fly meters " + gl.flyMeters
+		Console.WriteLine("== " + (landed() ? "landed" : "not landed") + (Object.FindObjectOfType<FinalScreen>() ? " (final screen shown)" : "") + ": launch power " + gl.launchPow.ToString("0.00") + ", fly meters " + gl.flyMeters
 			+ ", meters " + gl.meters + ", score " + (gl.meters + gl.levelScore + gl.flyMeters) + ", state " + gl.FSM.currentState.GetType().Name
 			+ ", character " + gl.character.FSM.currentState.GetType().Name);
 		return landed() ? 0 : 1;

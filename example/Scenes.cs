@@ -182,6 +182,7 @@ public static class Scenes
 		cam.cameraXOffset = 0.2f;
 		cam.downLimitY = 8;
 
+		// the floor; built before the modules' floors, it is met first at their seams
 		Box(Go("Floor", null, bonus ? -5 : 50000, -0.5f, true, "floor"), bonus ? 110 : 100120, 1);
 
 		var ex = Engine.Prefab("Explotion");
@@ -224,7 +225,7 @@ public static class Scenes
 		c.particleSystemSmoke = Go("SmokeParticles", t, -1, -1).AddComponent<ParticleSystem>();
 		c.explotionPrefab = explosion;
 		var smoke = Engine.Prefab("SmokeRun");
-		Anim(smoke);
+		Anim(smoke).playAutomatically = true;
 		smoke.AddComponent<HumoCorre>();
 		c.smokeRunPrefab = smoke.transform;
 
@@ -263,7 +264,7 @@ public static class Scenes
 		var sb = Go("GUIStamina", null, 0, 0, false);
 		sb.AddComponent<AudioSource>().clip = Clip("staminaFull");
 		var gs = gl.guiStamina = sb.AddComponent<GUIStamina>();
-		gs.stamina = 0;
+		gs.stamina = 0; // the bar starts empty: ChangeStamina leaves a full bar as it is
 		gs.press = Gt(sb.transform, "Press");
 		gs.barTexture = gs.baseTexture = gs.barLightTexture = gs.smokeTexture = Tex;
 		var heart = Engine.Prefab("Heart");
@@ -313,7 +314,7 @@ public static class Scenes
 	static List<GameModule> Modules(string kind)
 	{
 		var l = new List<GameModule>();
-		for (int n = 0; n < 3; n++) l.Add(Module(kind, n));
+		for (int n = 0; n < 4; n++) l.Add(Module(kind, n));
 		return l;
 	}
 

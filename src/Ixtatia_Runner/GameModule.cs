@@ -30,7 +30,6 @@ public class GameModule : MonoBehaviour {
 		
 		if(EndLimit.position.x < leftScreenLimit.position.x)
 		{
-			disposed = true;
 			moduleManager.NotifyModuleDiposed(this);
 			this.gameObject.BroadcastMessage("Deactive");
             modulesHandler.NotifyModuleReadyToUse(this);

@@ -122,8 +122,9 @@ namespace UnityEngine
 		internal static void Wake(GameObject go)
 		{
 			if (!go.activeInHierarchy || go.destroyed) return;
+			Transform[] children = go.transform.children.ToArray();
 			foreach (Component c in go.components.ToArray()) WakeComponent(c);
-			foreach (Transform child in go.transform.children.ToArray()) Wake(child.gameObject);
+			foreach (Transform child in children) Wake(child.gameObject);
 		}
 
 		internal static void WakeComponent(Component c)

@@ -6,6 +6,7 @@ using UnityEngine;
 public class tk2dSpriteAnimator : MonoBehaviour
 {
 	public List<tk2dSpriteAnimationClip> Library = new List<tk2dSpriteAnimationClip>();
+	public bool playAutomatically;
 	public Action<tk2dSpriteAnimator, tk2dSpriteAnimationClip> AnimationCompleted { get; set; }
 	tk2dSpriteAnimationClip clip;
 	int frame;
@@ -39,6 +40,8 @@ public class tk2dSpriteAnimator : MonoBehaviour
 		frame = Math.Max(0, Math.Min(i, CurrentClip.frames.Length - 1));
 		time = frame / clip.fps;
 	}
+
+	void Start() { if (playAutomatically) Play(); }
 
 	void Update()
 	{
