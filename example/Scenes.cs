@@ -145,6 +145,7 @@ public static class Scenes
 		GameLogic gl = Common(true);
 		gl.isBonus = true;
 
+		Box(Go("Ground", null, 550, -1.6f, true, "floor"), 1000, 1); // below the target: landing off it is a landing elsewhere
 		var lt = Go("landingTarget", null, 60, -0.5f, true, "floor");
 		Box(lt, 20, 1);
 		var target = lt.AddComponent<LandingTarget>();
@@ -203,7 +204,9 @@ public static class Scenes
 		c.eatSounds = Clips("eat", 3);
 		c.duendeJumpSounds = Clips("jump", 4);
 		c.fartsList = Clips("fart", 6);
-		Go("LandedTrigger", t, 0, -1.4f).AddComponent<CharacterIsLandedDetector>();
+		var landed = Go("LandedTrigger", t, 0, -1.4f);
+		Box(landed, 1, 0.2f, true);
+		landed.AddComponent<CharacterIsLandedDetector>();
 		var hit = Go("HitDetector", t, 0.3f, 0.5f);
 		Box(hit, 2, 1.6f, true);
 		hit.AddComponent<CharacterHitDetector>().character = c;

@@ -20,7 +20,12 @@ public class CharacterDeathState : FSMState<Character>
 
     public void Update()
     {
-
+        timeElapsed += Time.deltaTime;
+        if (!stateChanged && timeElapsed > timeToDestroy)
+        {
+            stateChanged = true;
+            Owner.gameLogic.SetGameOverState();
+        }
     }
 
     public override void Exit()

@@ -72,7 +72,7 @@ public class MainGameModuleManager : MonoBehaviour {
 	private LevelModule CreateModule(int id, Vector3 pos)
 	{
 		
-		int index = UnityEngine.Random.Range(0, this.modulesIdsToUse.Count -1);
+		int index = UnityEngine.Random.Range(0, this.modulesIdsToUse.Count);
 
 		
 		int moduleId = this.modulesIdsToUse[index];

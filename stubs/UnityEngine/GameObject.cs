@@ -62,7 +62,8 @@ namespace UnityEngine
 		}
 		public Component GetComponent(string type)
 		{
-			foreach (Component c in components) if (!c.destroyed && c.GetType().Name == type) return c;
+			foreach (Component c in components)
+				for (Type t = c.GetType(); t != null && !c.destroyed; t = t.BaseType) if (t.Name == type) return c;
 			return null;
 		}
 		public T[] GetComponents<T>()

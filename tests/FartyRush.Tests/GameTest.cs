@@ -23,6 +23,7 @@ public abstract class GameTest : IDisposable
 		SoundButton.soundActive = true;
 		FinalScreen.score = 0;
 		GameData.currentLevel = 0;
+		GameData.levelsComplete = 10;
 		Scenes.Register();
 	}
 

@@ -22,6 +22,7 @@ public class DiamondPowerUp : PowerUpBase {
 			_gameLogic.guiStamina.ChangeStamina (0.12f);
 		}
 		_gameLogic.AddScore (score, true, transform.position);
+		_gameLogic.comboDetector.ItemCollected ();
 		gameLogic.character.DropEatSound ();
 		CreateConsumeEffect ();
 		if (!string.IsNullOrEmpty (foodEventName)) _gameLogic.gameEventsSystem.NewEvent (foodEventName);

@@ -97,7 +97,7 @@ public class HeavyBlock : ObsatacleBase
             if (isDangerous && !(character.FSM.currentState is CharacterMoveAttackState))
             {
                 character.loseLife();
-                GetComponent<Collider>().isTrigger = true;
+                GetComponent<Collider2D>().isTrigger = true;
             }
 
             if (isDestroyable && character.FSM.currentState is CharacterMoveAttackState)
