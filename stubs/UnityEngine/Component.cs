@@ -17,7 +17,6 @@ namespace UnityEngine
 		public T GetComponent<T>() { return gameObjectRaw.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObjectRaw.GetComponent(type); }
 		public Component GetComponent(string type) { return gameObjectRaw.GetComponent(type); }
-		public T[] GetComponents<T>() { return gameObjectRaw.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return gameObjectRaw.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return gameObjectRaw.GetComponentsInChildren<T>(); }
 		public void SendMessage(string methodName) { gameObjectRaw.SendMessage(methodName); }
@@ -39,7 +38,6 @@ namespace UnityEngine
 				if (awoken && gameObjectRaw.activeInHierarchy) Messages.Call(this, value ? "OnEnable" : "OnDisable");
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabledRaw && gameObjectRaw.activeInHierarchy; } }
 	}
 
 	public class WaitForSeconds

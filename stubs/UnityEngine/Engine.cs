@@ -15,7 +15,6 @@ namespace UnityEngine
 		internal static string pendingLoad;
 		public static readonly List<string> LoadedScenes = new List<string>();
 		public static bool LoadingScene { get; private set; }
-		public static int FrameCount { get; private set; }
 
 		public static void SetSceneLoader(Action<string> sceneLoader) { loader = sceneLoader; }
 		internal static void Register(GameObject go) { objects.Add(go); }
@@ -49,7 +48,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects.ToArray()) Kill(go);
 			toDestroy.Clear(); coroutines.Clear(); LoadedScenes.Clear();
-			pendingLoad = null; FrameCount = 0;
+			pendingLoad = null;
 			Time.timeScale = 1; Time.time = 0;
 			Input.Reset(); Application.Reset(); PlayerPrefs.FileName = PlayerPrefs.FileName;
 			Random.generator = new System.Random(0);
@@ -69,7 +68,6 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			FrameCount++;
 			Time.time += Time.deltaTime;
 			Input.BeginFrame();
 			List<MonoBehaviour> live = Live();

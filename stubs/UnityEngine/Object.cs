@@ -77,7 +77,7 @@ namespace UnityEngine
 		static GameObject CopyTree(GameObject src, Transform parent, Dictionary<object, object> map)
 		{
 			var go = new GameObject(src.name, true);
-			go.tag = src.tag; go.layer = src.layer; go.activeSelf_ = src.activeSelf;
+			go.tag = src.tag; go.activeSelf_ = src.activeSelf;
 			map[src] = go; map[src.transform] = go.transform;
 			go.transform.parentRaw = parent;
 			if (parent != null) parent.children.Add(go.transform);
