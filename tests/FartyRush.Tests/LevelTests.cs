@@ -232,6 +232,9 @@ public class LevelTests : GameTest
 		GameObject.Find("Floor").transform.position += new Vector3(20, 0, 0); // the ground under the bath
 		RunUntil(() => gl.character.FSM.currentState is CharacterDeathState, 3000);
 		Assert.IsType<GameLogicGameOverState>(gl.FSM.currentState);
+		gl.inputManager.SetActive();
+		gl.SetLandedFailState(); // the failed landing's end (no caller in the scripts) turns input off
+		Assert.False(gl.inputManager.isActive);
 	}
 
 	[Fact]
@@ -310,7 +313,9 @@ public class LevelTests : GameTest
 	{
 		GameData.levelsComplete = 1;
 		MapScreen m = Map();
+		new GameObject("GameData").AddComponent<GameData>();
 		Engine.Frame();
+		Assert.Equal(new[] { 3, 1, 0, 0, 0 }, GameData.levelStars); // the map's game data starts with its stars
 		List<MapLevelButton> b = m.levelsButtons;
 		Assert.Equal(new[] { MapLevelButton.States.complete, MapLevelButton.States.incomplete, MapLevelButton.States.locked }, b.Select(x => x.currentState));
 		Assert.True(b[0].levelStarsTransform.gameObject.activeSelf);
