@@ -202,7 +202,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		internal static void Send(GameObject go, string name, object arg, bool hasArg, SendMessageOptions options)
+		internal static void Send(GameObject go, string name, object arg, SendMessageOptions options)
 		{
 			bool received = false;
 			if (!go.activeInHierarchy) return;

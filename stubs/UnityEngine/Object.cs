@@ -67,8 +67,6 @@ namespace UnityEngine
 			foreach (var pair in map)
 				if (pair.Key is Component && !(pair.Key is Transform)) CopyFields((Component)pair.Key, (Component)pair.Value, map);
 			copy.transform.localPosition = src.transform.position;
-			copy.transform.localScale = src.transform.localScale;
-			copy.transform.rotation = src.transform.rotation;
 			if (place != null) place(copy.transform);
 			Engine.Wake(copy);
 			return (Object)map[original];

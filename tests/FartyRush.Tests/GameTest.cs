@@ -40,6 +40,13 @@ public abstract class GameTest : IDisposable
 		return UnityEngine.Object.FindObjectOfType<GameLogic>();
 	}
 
+	// l0 as "Play again" loads it: straight into the run.
+	protected static GameLogic LoadInPlayMode()
+	{
+		GameLogic.startMode = GameLogic.START_MODE_PLAY;
+		return Load("l0");
+	}
+
 	protected static T Find<T>() where T : UnityEngine.Object { return UnityEngine.Object.FindObjectOfType<T>(); }
 
 	// Runs frames until the condition holds; fails the test when it never does.

@@ -8,12 +8,6 @@ public class LevelTests : GameTest
 {
 	static readonly string[] Results = { "YOU PLAY LIKE A MONKEY!", "YOU NEED WIRE GLASSES!", "YOU KNOW HOW TO FART!", "YOU ARE A FARTY HERO!", "YOU ARE A FARTY KING!" };
 
-	static GameLogic Play()
-	{
-		GameLogic.startMode = GameLogic.START_MODE_PLAY;
-		return Load("l0");
-	}
-
 	static Transform Go(string name, Transform parent = null, float x = 0, float y = 0, bool active = true)
 	{
 		var g = new GameObject(name);
@@ -64,7 +58,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Job10_EndlessLevel_DropsModulesOfTheDifficultyPatterns_RisesWithMeters_ReusesModules()
 	{
-		GameLogic gl = Play();
+		GameLogic gl = LoadInPlayMode();
 		EndlessGameModuleManager man = gl.moduleManager;
 		var dropped = new List<GameModule>();
 		Dodge(gl, () =>
@@ -144,7 +138,7 @@ public class LevelTests : GameTest
 	public void Job11_GameOver_FinalScreenScoresKeepsBestPostsIt_PlayAgainAndMainMenu()
 	{
 		Idnet.I.Register("p@farty.rush", "pw", "P", (u, e) => { });
-		GameLogic gl = Play();
+		GameLogic gl = LoadInPlayMode();
 		RunUntil(() => Find<FinalScreen>(), 700); // the run ends on the first obstacle
 		Engine.Frame();
 		FinalScreen fs = Find<FinalScreen>();
@@ -198,7 +192,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Job12_BonusLevel_CarriesMeters_BathPowerBarLaunchFlightParachuteLanding()
 	{
-		GameLogic gl = Play();
+		GameLogic gl = LoadInPlayMode();
 		GameLogic.bonusBath = true; // as after the 5th balloon
 		RunUntil(() => Engine.LoadedScenes.Count == 2, 900);
 		Assert.Equal("bonus", Engine.LoadedScenes[1]);
@@ -241,7 +235,7 @@ public class LevelTests : GameTest
 	public void Job16_LevelComplete_FinishTrigger_ScreenStarsPointsCelebrationUnlock()
 	{
 		GameData.levelsComplete = 0;
-		GameLogic gl = Play();
+		GameLogic gl = LoadInPlayMode();
 		var star = new Texture2D(1, 1);
 		gl.levelCompleteMessagePrefab.GetComponent<LevelCompleteScreen>().starTexture1 = star;
 		Trigger("Finish", 15, 1.5f, 20).AddComponent<TriggerFinish>().festejo = true;
@@ -263,7 +257,7 @@ public class LevelTests : GameTest
 	{
 		GameData.levelsComplete = 3;
 		GameData.currentLevel = 1;
-		GameLogic gl = Play();
+		GameLogic gl = LoadInPlayMode();
 		GameObject t = Trigger("Sequence", 15, 1.5f, 20);
 		t.SetActive(false);
 		var seq = t.AddComponent<ActionSequenceTrigger>();
@@ -344,7 +338,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Job18_Objectives_EatingNamedFoodCompletesOne_MessageSaved_ListShowsIt_NextLevelResets()
 	{
-		GameLogic gl = Play();
+		GameLogic gl = LoadInPlayMode();
 		Assert.Equal(new[] { "incomplete", "incomplete", "incomplete" }, new[] { 0, 1, 2 }.Select(i => PlayerPrefs.GetString("objective" + i)));
 		Food(4, "sodaCollected");
 		Food(7, "donutsCollected");
@@ -436,7 +430,7 @@ public class LevelTests : GameTest
 	[Fact]
 	public void Job28_OlderModuleManagers_AndTheEndlessBackground()
 	{
-		GameLogic gl = Play();
+		GameLogic gl = LoadInPlayMode();
 		GameObject.Find("TriggerActiveModule").SetActive(false); // the endless level stays off
 		SpriteRenderer bg = New<SpriteRenderer>("Background", null, 0, 10);
 		bg.size = new Vector2(40, 10);

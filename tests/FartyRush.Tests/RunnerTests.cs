@@ -11,8 +11,7 @@ public class RunnerTests : GameTest
 
 	void Play()
 	{
-		GameLogic.startMode = GameLogic.START_MODE_PLAY;
-		gl = Load("l0");
+		gl = LoadInPlayMode();
 		c = gl.character;
 	}
 

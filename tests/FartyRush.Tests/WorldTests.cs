@@ -9,8 +9,7 @@ public class WorldTests : GameTest
 	// l0 in play mode; the endless modules stay away and the runner meets only what the test builds.
 	static GameLogic Play()
 	{
-		GameLogic.startMode = GameLogic.START_MODE_PLAY;
-		GameLogic gl = Load("l0");
+		GameLogic gl = LoadInPlayMode();
 		GameObject.Find("TriggerActiveModule").SetActive(false);
 		return gl;
 	}
