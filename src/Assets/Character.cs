@@ -148,9 +148,9 @@ public class Character : MonoBehaviour {
     public void SetDirection(Direction toDirection) {
         currentDirection = toDirection;
         if (toDirection == Direction.left) {
-            anim.transform.localScale = new Vector3(-anim.transform.localScale.x, anim.transform.localScale.y, anim.transform.localScale.z);
+            anim.transform.localScale = new Vector3(-Mathf.Abs(anim.transform.localScale.x), anim.transform.localScale.y, anim.transform.localScale.z);
         } else if (toDirection == Direction.right) {
-            anim.transform.localScale = new Vector3(anim.transform.localScale.x, anim.transform.localScale.y, anim.transform.localScale.z);
+            anim.transform.localScale = new Vector3(Mathf.Abs(anim.transform.localScale.x), anim.transform.localScale.y, anim.transform.localScale.z);
         }
     }
 

@@ -1,5 +1,6 @@
 // Stand-in for Unity's 2D drawing data and immediate GUI: textures, GUITexture, GUIText, TextMesh, GUI, GUIStyle, GUISkin.
-// Nothing is drawn; GUI.Button answers the frame's click.
+// Nothing is drawn; GUI.Button answers the frame's click; a text field clicked into takes the keys typed after.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -74,16 +75,36 @@ namespace UnityEngine
 		public static bool enabled = true;
 		public static GUISkin skin = new GUISkin();
 		static readonly Stack<Vector2> offsets = new Stack<Vector2>();
+		static Rect? focus; // keyboard focus: the field the last click fell inside
 
-		internal static void BeginFrame() { offsets.Clear(); offsets.Push(Vector2.zero); enabled = true; color = Color.white; }
+		internal static void BeginFrame()
+		{
+			offsets.Clear(); offsets.Push(Vector2.zero); enabled = true; color = Color.white;
+			if (Input.GetMouseButtonDown(0)) focus = null;
+		}
+
+		static Rect Placed(Rect r)
+		{
+			Vector2 o = offsets.Count > 0 ? offsets.Peek() : Vector2.zero;
+			return new Rect(r.x + o.x, r.y + o.y, r.width, r.height);
+		}
 
 		// True when this frame's click falls inside the rectangle (GUI y grows downward).
 		static bool Clicked(Rect r)
 		{
 			if (!enabled || !Input.GetMouseButtonDown(0)) return false;
-			Vector2 o = offsets.Count > 0 ? offsets.Peek() : Vector2.zero;
 			Vector3 m = Input.mousePosition;
-			return new Rect(r.x + o.x, r.y + o.y, r.width, r.height).Contains(new Vector2(m.x, Screen.height - m.y));
+			return Placed(r).Contains(new Vector2(m.x, Screen.height - m.y));
+		}
+
+		static string Field(Rect r, string text)
+		{
+			if (Clicked(r) && focus == null) focus = Placed(r); // the first field under the click uses it
+			if (!enabled || !focus.Equals(Placed(r))) return text;
+			foreach (char c in Input.typing)
+				text = c != '\b' ? text + c : text.Substring(0, Math.Max(text.Length - 1, 0));
+			Input.typing = "";
+			return text;
 		}
 		public static bool Button(Rect position, string text) { return Clicked(position); }
 		public static bool Button(Rect position, string text, GUIStyle style) { return Clicked(position); }
@@ -98,9 +119,9 @@ namespace UnityEngine
 		public static void Box(Rect position, Texture image, GUIStyle style) { }
 		public static void DrawTexture(Rect position, Texture image) { }
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend) { }
-		public static string TextField(Rect position, string text) { return text; }
-		public static string PasswordField(Rect position, string password, char maskChar) { return password; }
-		public static string TextArea(Rect position, string text, GUIStyle style) { return text; }
+		public static string TextField(Rect position, string text) { return Field(position, text); }
+		public static string PasswordField(Rect position, string password, char maskChar) { return Field(position, password); }
+		public static string TextArea(Rect position, string text, GUIStyle style) { return Field(position, text); }
 		public static void BeginGroup(Rect position)
 		{
 			Vector2 o = offsets.Count > 0 ? offsets.Peek() : Vector2.zero;

@@ -24,6 +24,9 @@ namespace UnityEngine
 		static HashSet<KeyCode> down = new HashSet<KeyCode>(), up = new HashSet<KeyCode>();
 		static bool mouseHeld, mousePressed, mouseDown, mouseUp;
 		static readonly List<GameObject> clicks = new List<GameObject>();
+		static string typed = "";
+		// This frame's typed text, taken by the text field that has keyboard focus.
+		internal static string typing = "";
 		public static Vector3 mousePosition { get; set; }
 		public static int touchCount { get { return 0; } }
 		public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException("index"); }
@@ -34,12 +37,15 @@ namespace UnityEngine
 		public static void ReleaseMouse() { mouseUp = true; }
 		// Stands in for the engine's hit test: the object gets OnMouseDown in the next frame.
 		public static void Click(GameObject target) { clicks.Add(target); }
+		// Keys typed by the player: the next frame hands them to the focused text field; '\b' deletes the character before it.
+		public static void Type(string text) { typed += text; }
 
 		internal static void BeginFrame()
 		{
 			down = new HashSet<KeyCode>(pressed); up = new HashSet<KeyCode>(released);
 			held.UnionWith(pressed); held.ExceptWith(released);
 			pressed.Clear(); released.Clear();
+			typing = typed; typed = "";
 			mouseDown = mousePressed; mousePressed = false;
 			if (mouseDown) mouseHeld = true;
 			if (mouseUp) { mouseHeld = false; mouseUp = false; }
@@ -55,6 +61,7 @@ namespace UnityEngine
 			held.Clear(); pressed.Clear(); released.Clear(); down.Clear(); up.Clear(); clicks.Clear();
 			mouseHeld = mousePressed = mouseDown = mouseUp = false;
 			mousePosition = Vector3.zero;
+			typed = typing = "";
 		}
 
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }

@@ -239,6 +239,7 @@ public class LevelTests : GameTest
 		var star = new Texture2D(1, 1);
 		gl.levelCompleteMessagePrefab.GetComponent<LevelCompleteScreen>().starTexture1 = star;
 		Trigger("Finish", 15, 1.5f, 20).AddComponent<TriggerFinish>().festejo = true;
+		gl.AddPoints(250);
 		RunUntil(() => gl.FSM.currentState is GameLogicLevelCompleteState, 300);
 		Assert.IsType<CharacterFestejoState>(gl.character.FSM.currentState);
 		Assert.False(gl.guiScore.gameObject.activeSelf);
@@ -248,12 +249,12 @@ public class LevelTests : GameTest
 		Engine.Frame();
 		Assert.NotEqual(star, screen.starsList[0].texture);
 		RunUntil(() => !points.isActive, 300);
-		Assert.Equal("1350", points.guiText_.text);
+		Assert.Equal("250", points.guiText_.text);
 		Assert.All(screen.starsList, s => Assert.Same(star, s.texture));
 	}
 
 	[Fact]
-	public void Rule_EndGameAction_CompletesTheLevel_UnlockingOnlyFromTheLastOpenLevel()
+	public void Rule_EndGameAction_CompletesTheLevel_UnlockingOnlyFromTheLastOpenLevel_NoPressHeld_NoPoints()
 	{
 		GameData.levelsComplete = 3;
 		GameData.currentLevel = 1;
@@ -264,8 +265,14 @@ public class LevelTests : GameTest
 		seq.actionsTarget = gl.character.transform;
 		seq.actions.Add(New<EndGameAction>("End", t.transform));
 		t.SetActive(true);
-		RunUntil(() => gl.FSM.currentState is GameLogicLevelCompleteState, 300);
+		RunUntil(() => gl.character.transform.position.x > 12, 300);
+		// Up pressed in the frame the controls lock is not held through the lock.
+		RunUntil(() => { Input.PressKey(KeyCode.UpArrow); return gl.FSM.currentState is GameLogicLevelCompleteState; }, 30);
+		float y = gl.character.transform.position.y;
+		Engine.Run(60);
+		Assert.True(gl.character.transform.position.y <= y, "no jump while the controls are locked");
 		Assert.NotNull(Find<LevelCompleteScreen>());
+		Assert.Equal(0, Find<PointsCounter>().totalPoints); // the level gave no points
 		Assert.Equal(3, GameData.levelsComplete);
 	}
 

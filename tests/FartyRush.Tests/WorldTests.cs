@@ -83,11 +83,20 @@ public class WorldTests : GameTest
 
 	static IdnetGui.GuiState Window { get { return Find<IdnetGui>().Cfsm.ActiveState; } }
 
+	// Clicks into each field of the login or register page and types over what it holds.
 	static void Form(string email, string password, string nickname = "Farty")
 	{
-		Idnet.User.Current.Email = email;
-		Idnet.User.Current.Nickname = nickname;
-		Find<IdnetGui>().PasswordField = password;
+		bool register = Window is IdnetGui.RegisterState;
+		TypeInto(-85, Idnet.User.Current.Email, email);
+		if (register) TypeInto(-45, Idnet.User.Current.Nickname, nickname);
+		TypeInto(register ? -5 : -45, Find<IdnetGui>().PasswordField, password);
+	}
+
+	static void TypeInto(float dy, string old, string text)
+	{
+		Tap(100, dy);
+		Input.Type(new string('\b', old.Length) + text);
+		Engine.Frame();
 	}
 
 	static SavesScreen Saves()
@@ -160,6 +169,7 @@ public class WorldTests : GameTest
 		StartArcherModeAction start = Action<StartArcherModeAction>(actions, 28, 8);
 		start.zoneId = 1;
 		start.cameraZ = -40;
+		start.maxCameraZoomOut = -20;
 		Action<CheckForAcherZoneCompletionAction>(actions);
 		Action<StartCharacterAction>(actions);
 		Zone(ch, 15, actions);
@@ -173,11 +183,14 @@ public class WorldTests : GameTest
 		Input.mousePosition = press;
 		Input.PressKey(KeyCode.UpArrow);
 		RunUntil(() => ch.FSM.currentState is CharacterAttackAimState, 5);
-		float z = Camera.main.transform.position.z;
-		Input.mousePosition = press + new Vector3(-120, 0, 0);
+		Input.mousePosition = press + new Vector3(-600, 0, 0);
 		Engine.Run(10);
+		Transform[] dots = ch.GetComponent<Trajectory>().Pixels;
 		Assert.Equal(7, Count("Dot(Clone)"));
-		Assert.True(Camera.main.transform.position.z < z - 5, "the camera zooms out while aiming");
+		Near(new Vector3(ch.shootPos.position.x, ch.shootPos.position.y, 0), dots[0].position);
+		Assert.Equal(7, dots.Select(d => d.position).Distinct().Count());
+		Engine.Run(60);
+		Assert.InRange(Camera.main.transform.position.z, -60f, -55f); // full draw: the zone's cameraZ plus its maxCameraZoomOut
 		Input.ReleaseKey(KeyCode.UpArrow);
 		RunUntil(() => Count("Arrow(Clone)") == 1, 5);
 		Assert.Equal(0, Count("Dot(Clone)"));
@@ -268,6 +281,9 @@ public class WorldTests : GameTest
 		dialog.waitingTime = 0.3f;
 		Renderer bubble = Add<MeshRenderer>(dialog);
 		Action<StopCharacterAction>(a);
+		var turn = Action<DuendeChangeAnimationStateAction>(a);
+		turn.changeOnCollide = false;
+		turn.stateToChage = DuendeChangeAnimationStateAction.States.walk;
 		var duende = Action<DuendeChangeAnimationStateAction>(a);
 		duende.changeOnCollide = false;
 		duende.stateToChage = DuendeChangeAnimationStateAction.States.festejo;
@@ -299,6 +315,7 @@ public class WorldTests : GameTest
 		RunUntil(() => gl.FSM.currentState is GameLogicIdleState, 40);
 		Assert.False(bubble);
 		RunUntil(() => ch.FSM.currentState is CharacterFestejoState, 3);
+		Assert.True(ch.anim.transform.localScale.x > 0, "turned left, then right: he faces right");
 		RunUntil(() => rabit.currentState == Rabit.States.walk, 3);
 		RunUntil(() => nave.FSM.currentState is NaveSapoPersuitState, 40);
 		Near(new Vector3(20, 15, 0), nave.transform.position);
@@ -355,7 +372,7 @@ public class WorldTests : GameTest
 		Click(saves.startIdNetButton);
 		Assert.IsType<IdnetGui.LoginState>(Window);
 		Assert.Equal("farty@y8.com", Idnet.User.Current.Email);
-		Find<IdnetGui>().PasswordField = "secret";
+		TypeInto(-45, "", "secret");
 		Tap(125, 0);
 		Assert.True(Idnet.User.LoggedIn());
 		RunUntil(() => Find<GameLogic>().FSM.currentState is GameLogicRunnerState && !Find<SavesScreen>(), 120);

@@ -340,6 +340,7 @@ public class GameLogic : MonoBehaviour
 		state.archerStateCameraPosition = cameraPosition;
 		state.archerStateCameraOffset = cameraOffset;
 		state.archerZoneId = zoneId;
+		state.maxCameraZoomOut = maxCameraZoomOut;
 		
 		this.SendMessageToAll(zoneId);
 		FSM.ChangeState(state);

@@ -33,6 +33,8 @@ public class InputManager : MonoBehaviour {
         touchBegan = false;
         touching = false;
         touchEnd = false;
+        jumpButtonPressed = false;
+        attackButtonPressed = false;
     }
 
     public static void CreateInstance() {

@@ -21,5 +21,6 @@ public class GameLogicLevelCompleteState : FSMState<GameLogic>
 		
 		Transform o = Instantiate(Owner.levelCompleteMessagePrefab, new Vector3(0, 0, 0), Quaternion.identity) as Transform;
 		o.parent = null;
+		o.GetComponentInChildren<PointsCounter>().totalPoints = Mathf.Max(Owner.getStat(LevelStats.POINTS_KEY), 0);
 	}
 }

@@ -41,11 +41,11 @@ public class Trajectory : MonoBehaviour {
 	{
 		float ti = 0;
 		
-		for(int i=1;i<Pixels.Length;i++)
+		for(int i=0;i<Pixels.Length;i++)
 		{
 			Pixels[i].transform.position = new Vector3(initVelocity.x *ti + InitialPos.x, initVelocity.y * ti + -10 *ti * ti + InitialPos.y, 0);
 			
-			ti = 0.13f * i;
+			ti = 0.13f * (i + 1);
 		}
 	}
 }
