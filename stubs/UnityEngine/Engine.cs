@@ -50,7 +50,7 @@ namespace UnityEngine
 			toDestroy.Clear(); coroutines.Clear(); LoadedScenes.Clear();
 			pendingLoad = null;
 			Time.timeScale = 1; Time.time = 0;
-			Input.Reset(); Application.Reset(); PlayerPrefs.FileName = PlayerPrefs.FileName;
+			Input.Reset(); GUI.Reset(); Application.Reset(); PlayerPrefs.FileName = PlayerPrefs.FileName;
 			Random.generator = new System.Random(0);
 			Physics2D.gravity = new Vector2(0, -9.81f);
 			AudioListener.pause = false;

@@ -82,6 +82,7 @@ namespace UnityEngine
 			offsets.Clear(); offsets.Push(Vector2.zero); enabled = true; color = Color.white;
 			if (Input.GetMouseButtonDown(0)) focus = null;
 		}
+		internal static void Reset() { focus = null; }
 
 		static Rect Placed(Rect r)
 		{
