@@ -31,7 +31,7 @@ public class GameCamera : MonoBehaviour
 	
 	Camera _camera;
 	
-	Random _randomGenerator = new Random();
+	System.Random _randomGenerator = new System.Random();
 
 	bool _rumbleActive = false;
 	float _rumbleIntensity = 0;

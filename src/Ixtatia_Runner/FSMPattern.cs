@@ -66,7 +66,7 @@ if(NewState != null)
 		//we can't go back if a state has never been reached before
 		if(_previousState != null)
 		{
-			ChangeState(_previousState);
+			ChangeState((FSMState<T>)_currentState.gameObject.AddComponent(_previousState.GetType()));
 		}
 	}
 }

@@ -126,7 +126,7 @@ public class MainGameModuleManager : MonoBehaviour {
 	
 	public void NotifyModuleDiposed(LevelModule levelModule)
 	{
-		this.modules.RemoveAt(0);
+		this.modules.Remove(levelModule);
 		
 		if(modulesCreated >= modulesToExit)
 		{

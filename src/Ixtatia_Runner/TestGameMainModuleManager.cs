@@ -39,14 +39,14 @@ public class TestGameMainModuleManager : MainGameModuleManager {
 		
 		if(gameStarted == false)
 		{
-			if(modules[0])
+			if(transitionModule)
 			{
 				
-				if(modules[0].EndLimit.transform.position.x < leftLimitTrigger.position.x)
+				if(transitionModule.EndLimit.transform.position.x < leftLimitTrigger.position.x)
 				{
 					
-					Destroy(modules[0].gameObject);
-					this.modules.RemoveAt(0);
+					Destroy(transitionModule.gameObject);
+					this.modules.Remove(transitionModule);
 					gameStarted = true;
 				}
 			}

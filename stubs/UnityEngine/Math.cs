@@ -140,7 +140,7 @@ namespace UnityEngine
 	}
 
 	// A class, not Unity's static one, because GameCamera does `new Random()`.
-	public class Random
+	public static class Random
 	{
 		internal static System.Random generator = new System.Random(0);
 		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }

@@ -329,6 +329,9 @@ public class LevelTests : GameTest
 		Engine.Run(20);
 		Assert.True(m.characterTransform.GetComponentInChildren<SpriteRenderer>().materials[0].color.a < 1); // "you are here" blinks
 
+		Input.Click(b[2].gameObject); // locked: nothing happens
+		Engine.Run(20);
+		Assert.Equal(0, m.transform.position.x);
 		Input.Click(b[1].gameObject);
 		RunUntil(() => m.transform.position.x > 9.99f, 200); // the camera moves to the level
 		Assert.True(m.blackTexture.color.a < 0.1f);
@@ -419,6 +422,7 @@ public class LevelTests : GameTest
 
 	static T Manager<T>(GameLogic gl, int modules) where T : MainGameModuleManager
 	{
+		LevelModule transition = Module("Transition", 30); // before the manager: its own Update runs first
 		var g = new GameObject(typeof(T).Name);
 		g.SetActive(false);
 		T man = g.AddComponent<T>();
@@ -427,7 +431,7 @@ public class LevelTests : GameTest
 		man.moduleInitPos = Go("InitPos", null, gl.character.transform.position.x);
 		man.nextModuleInitPos = Go("NextInitPos");
 		man.nextTriggerActiveModule = Part<TriggerActiveModule>("NextTrigger", null, false);
-		man.transitionModule = Module("Transition", 30);
+		man.transitionModule = transition;
 		for (int i = 0; i < modules; i++) man.modulesList.Add(Module("Module" + i, 30));
 		g.SetActive(true);
 		man.Init(); // no caller in the scripts

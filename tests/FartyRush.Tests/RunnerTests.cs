@@ -103,6 +103,10 @@ public class RunnerTests : GameTest
 		Play();
 		for (int i = 0; i < 4; i++) Put<DiamondPowerUp>("Diamond", 14 + 2 * i, 1.5f); // quick ones: 0.12 each and combos 2-4 (0.2, 0.25, 0.4)
 		ObstacleBase o = Obstacle(38);
+		Tomtom tomtom = Put<Tomtom>("Tomtom", 50, 1.5f, "destroyable", false, 2, 3);
+		tomtom.gameObject.AddComponent<Rigidbody2D>();
+		tomtom.gameObject.AddComponent<tk2dSpriteAnimator>();
+		tomtom.explotionPrefab = Engine.Prefab("Boom").transform;
 		GUIStamina bar = gl.guiStamina;
 		RunUntil(() => bar.stamina > 0.8f, 120);
 		Assert.False(bar.press.gameObject.activeSelf);
@@ -122,6 +126,33 @@ public class RunnerTests : GameTest
 		Assert.Equal(4 * 200 + 100, gl.levelScore);
 		RunUntil(() => c.FSM.currentState is CharacterMoveRunState, 40);
 		Assert.False(c.onAttack);
+		Assert.Equal("die", tomtom.animations.CurrentClip.name);
+		Assert.Equal(3, c.lifes); // the attack smashes the tomtom and costs no life
+	}
+
+	[Fact]
+	public void Controllers_RunLeft_MoveTheCharacterLeft()
+	{
+		Play();
+		Engine.Run(40);
+		c.controller.runLeft();
+		Engine.Run(2);
+		Assert.Equal(-c.controller.maxVelocityX, Body.velocity.x);
+		c.controller.enabled = false;
+		var example = c.gameObject.AddComponent<Basic2DGameObjectController2>();
+		Engine.Frame();
+		example.runLeft();
+		Engine.Frame();
+		Assert.Equal(-example.maxVelocityX, Body.velocity.x);
+	}
+
+	[Fact]
+	public void InputManager_CreatedWhereTheSceneHasNone_ReadsTheKeys()
+	{
+		InputManager.CreateInstance();
+		Input.PressKey(Up);
+		Engine.Frame();
+		Assert.True(InputManager.instance.jumpButtonPressed);
 	}
 
 	[Fact]

@@ -212,6 +212,7 @@ public class WorldTests : GameTest
 		tomtom.maximumEnergy = 2;
 		Birdy birdy = Enemy<Birdy>("Birdy", -12, 5);
 		birdy.startActive = true;
+		Birdy[] flock = Enumerable.Range(0, 6).Select(i => Enemy<Birdy>("Flock", -60 - 3 * i, 30)).ToArray();
 		Bubble bubble = Enemy<Bubble>("Bubble", -18, 8);
 		bubble.GetComponent<Rigidbody2D>().isKinematic = true;
 		GameObject diamond = Go("Diamond", 0, 0, bubble.transform);
@@ -233,6 +234,7 @@ public class WorldTests : GameTest
 		Assert.Equal("walk", Clip(tomtom));
 		Assert.True(tomtom.transform.position.x < -4.5f, "the tomtom walks left");
 		Assert.Equal("sad", Clip(birdy));
+		Assert.Contains(flock, f => f.animations.transform.localScale.x > 0); // birds fly either way
 		Assert.True(ballon.transform.position.y > 5, "the balloon floats up");
 		Assert.Equal("fly", Clip(bat));
 		Assert.Equal(-2, bat.GetComponent<Rigidbody2D>().velocity.x);
@@ -251,6 +253,9 @@ public class WorldTests : GameTest
 		Assert.Equal((Vector2)Camera.main.transform.position, rc.finalPos);
 
 		foreach (Component e in new Component[] { tomtom, birdy, bubble, ballon, bat, glotom }) Shoot(arrow, e);
+		Tomtom smashed = Enemy<Tomtom>("Tomtom", -70, 30);
+		Engine.Frame();
+		smashed.SetState(Tomtom.States.death); // as the runner's attack kills it
 		Engine.Run(10);
 		Assert.Equal("damage", Clip(tomtom));
 		Assert.Equal("glotom_die", Clip(glotom));
@@ -259,8 +264,8 @@ public class WorldTests : GameTest
 		Engine.Run(200);
 		Assert.Equal("walk", Clip(tomtom));
 		Assert.Equal(1, tomtom.currentEnergy);
-		Assert.False(birdy || glotom);
-		Assert.Equal(600, gl.getStat("points"));
+		Assert.False(birdy || glotom || smashed);
+		Assert.Equal(600, gl.getStat("points")); // the glotom's and the smashed tomtom's 100 once each
 		Assert.Equal("idle", Clip(rey));
 	}
 
@@ -433,20 +438,21 @@ public class WorldTests : GameTest
 
 	class Probe : FSMState<string>
 	{
-		public List<string> log;
-		public override void Init(string owner, FiniteStateMachine<string> fsm) { base.Init(owner, fsm); log.Add(name + ".Init " + owner); }
-		public override void Enter() { log.Add(name + ".Enter"); }
-		public override void Execute() { log.Add(name + ".Execute"); }
-		public override void Exit() { log.Add(name + ".Exit"); }
+		public static List<string> log;
+		public override void Init(string owner, FiniteStateMachine<string> fsm) { base.Init(owner, fsm); log.Add(GetType().Name + ".Init " + owner); }
+		public override void Enter() { log.Add(GetType().Name + ".Enter"); }
+		public override void Execute() { log.Add(GetType().Name + ".Execute"); }
+		public override void Exit() { log.Add(GetType().Name + ".Exit"); }
 	}
+	class ProbeB : Probe { }
 
 	[Fact]
 	public void FiniteStateMachine_ExitsAndDestroysTheOldStateEntersTheNewAndGoesBack()
 	{
-		var log = new List<string>();
+		var log = Probe.log = new List<string>();
 		var fsm = new FiniteStateMachine<string>("owner");
-		Probe a = Go("A").AddComponent<Probe>(), b = Go("B").AddComponent<Probe>();
-		a.log = b.log = log;
+		GameObject owner = Go("Owner");
+		Probe a = owner.AddComponent<Probe>(), b = owner.AddComponent<ProbeB>();
 		fsm.GoToPreviousState();
 		fsm.Update();
 		Assert.Empty(log);
@@ -455,10 +461,11 @@ public class WorldTests : GameTest
 		fsm.ChangeState(b);
 		Assert.Same(b, fsm.currentState);
 		fsm.GoToPreviousState();
-		Assert.Same(a, fsm.currentState);
 		Engine.Frame();
-		Assert.False(b);
-		Assert.Equal(new[] { "A.Init owner", "A.Enter", "A.Execute", "A.Exit", "B.Init owner", "B.Enter", "B.Exit", "A.Init owner", "A.Enter" }, log);
+		Assert.False(a || b);
+		Assert.IsType<Probe>(fsm.currentState);
+		Assert.True(fsm.currentState, "back in a live state of the previous kind");
+		Assert.Equal(new[] { "Probe.Init owner", "Probe.Enter", "Probe.Execute", "Probe.Exit", "ProbeB.Init owner", "ProbeB.Enter", "ProbeB.Exit", "Probe.Init owner", "Probe.Enter" }, log);
 	}
 
 	[Fact]
@@ -476,6 +483,7 @@ public class WorldTests : GameTest
 		Assert.Equal(3, gl.getStat("fresh"));
 
 		EnemyBase a = Enemy<EnemyBase>("A", 0, 30, 2), b = Enemy<EnemyBase>("B", 5, 30, 2), c = Enemy<EnemyBase>("C", 10, 30, -1), stranger = Enemy<EnemyBase>("D", 15, 30, -1);
+		EnemyBase mute = Prop<EnemyBase>("Mute", 20, 30, 2, 3); // no destroyed sound, so no audio source
 		Engine.Frame();
 		stranger.zoneId = 2;
 		Assert.Equal(2, gl.GetEnemyCountForZoneId(2));
@@ -487,6 +495,9 @@ public class WorldTests : GameTest
 		gl.ObjectDestroyed(a);
 		gl.ObjectDestroyed(a);
 		Assert.Equal(1, gl.GetEnemyCountForZoneId(2));
+		Assert.True(mute.Damage(1));
+		Engine.Frame();
+		Assert.False(mute);
 	}
 
 	[Fact]

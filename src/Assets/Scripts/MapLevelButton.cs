@@ -84,7 +84,7 @@ public class MapLevelButton : MonoBehaviour {
 	}
 
 	void OnMouseDown() {
-		if((!pressed) && (!MapScreen.showTransitionToNextLevel)) {
+		if((!pressed) && (!MapScreen.showTransitionToNextLevel) && (currentState != States.locked)) {
 			pressed = true;
 			mapScreen.LoadLevel(levelToLoad);
 		}

@@ -38,7 +38,7 @@ public class InputManager : MonoBehaviour {
     }
 
     public static void CreateInstance() {
-        instance = new InputManager();
+        instance = new GameObject("InputManager").AddComponent<InputManager>();
     }
 
 

@@ -137,7 +137,7 @@ public class DestroyableBase : MonoBehaviour {
 	void Update () {
 		
 		if (destroyed){ 
-			if (!gameObject.GetComponent<AudioSource>().isPlaying)
+			if (!gameObject.GetComponent<AudioSource>() || !gameObject.GetComponent<AudioSource>().isPlaying)
 			    Destroy(gameObject);
 			return;
 		}

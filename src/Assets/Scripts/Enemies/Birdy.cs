@@ -28,7 +28,7 @@ public class Birdy : EnemyBase
     }
     void Start()
     {
-        speedX = Random.Range(-fromFlySpeed,toFlySpeed);
+        speedX = Random.Range(fromFlySpeed,toFlySpeed);
         speedY = Random.Range(300,400);
         animations = gameObject.GetComponentInChildren<tk2dSpriteAnimator>();
 

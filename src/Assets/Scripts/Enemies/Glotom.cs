@@ -52,7 +52,6 @@ public class Glotom : EnemyBase
                 _FSM.ChangeState(gameObject.AddComponent<GlotomFallState>());
                 break;
             case States.injured:
-                _gameLogic.AddPoints(pointValue, true, (Vector2)gameObject.transform.position);
                 _FSM.ChangeState(gameObject.AddComponent<GlotomInjuredState>());
                 break;
             case States.inactive:

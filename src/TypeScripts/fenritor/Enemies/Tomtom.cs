@@ -140,8 +140,9 @@ public class Tomtom : EnemyBase
 		if ((collision.gameObject.tag.Equals("Player")) ) {
 				if (_gameLogic.character.FSM.currentState is CharacterMoveAttackState) {
 					SetState(States.death);
+				} else {
+					_gameLogic.character.loseLife();
 				}
-				_gameLogic.character.loseLife();
 
 		}
 

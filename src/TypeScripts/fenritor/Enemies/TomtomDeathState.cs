@@ -30,7 +30,6 @@ public class TomtomDeathState : FSMState<Tomtom>
 	{
 		stateTime+= Time.deltaTime;
 		if (stateTime > 3f) {
-			Owner.gameLogic.AddPoints(Owner.pointValue,true,new Vector2(Owner.gameObject.transform.position.x,Owner.gameObject.transform.position.y));
 			Owner.CreateExplotion();
 			Destroy(Owner.gameObject);
 		}
