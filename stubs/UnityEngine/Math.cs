@@ -139,7 +139,7 @@ namespace UnityEngine
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 	}
 
-	// A class, not Unity's static one, because GameCamera does `new Random()`.
+	// Static, as the engine's Random is.
 	public static class Random
 	{
 		internal static System.Random generator = new System.Random(0);
