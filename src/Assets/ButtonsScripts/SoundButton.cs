@@ -26,7 +26,7 @@ public class SoundButton : ButtonBase {
 
 	public override void OnMouseDownAction() {
 		MusicController.soundActive = !MusicController.soundActive;
-		AudioListener.pause = MusicController.soundActive ? false : true;
+		AudioListener.pause = !MusicController.soundActive;
 		SetAlphaState();
 	}
 

@@ -138,7 +138,7 @@ public class GameLogic : MonoBehaviour
 			return;
 		}
 		
-		if((bool)fartyDestroyMessage) {
+		if(fartyDestroyMessage) {
 			fartyDestroyMessage.gameObject.SetActive(true);
 			fartyDestroyMessage.Show();
 		}
@@ -146,7 +146,7 @@ public class GameLogic : MonoBehaviour
 	
 	public void ShowFasterMessage()
 	{
-		if((bool)messageFaster) {
+		if(messageFaster) {
 			messageFaster.gameObject.SetActive(true);
 			messageFaster.Show();
 		}

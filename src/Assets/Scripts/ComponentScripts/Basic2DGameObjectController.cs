@@ -58,7 +58,7 @@ public class Basic2DGameObjectController : MonoBehaviour
 
 		private void Awake ()
 		{
-				sounds = (AudioClip[])new AudioClip[4];
+				sounds = new AudioClip[4];
 		
 				audioSource = gameObject.AddComponent<AudioSource> ();
 		
@@ -198,8 +198,8 @@ public class Basic2DGameObjectController : MonoBehaviour
 				isFalling = false;
 				jumpTime = 0.0f;
 		
-				jumpStartPos = (((Rigidbody2D)gameObject.GetComponent<Rigidbody2D> ()).transform).position;
-				jumpFinishPos = new Vector3 ((((Rigidbody2D)gameObject.GetComponent<Rigidbody2D> ()).transform).position.x, (((Rigidbody2D)gameObject.GetComponent<Rigidbody2D> ()).transform).position.y + jumpAltitude, 0);
+				jumpStartPos = gameObject.GetComponent<Rigidbody2D> ().transform.position;
+				jumpFinishPos = new Vector3 (gameObject.GetComponent<Rigidbody2D> ().transform.position.x, gameObject.GetComponent<Rigidbody2D> ().transform.position.y + jumpAltitude, 0);
 
 		}
 
@@ -239,14 +239,14 @@ public class Basic2DGameObjectController : MonoBehaviour
 						FartingOff ();
 				}
 		
-				currentVelocity = (Vector3)((Rigidbody2D)gameObject.GetComponent<Rigidbody2D> ()).velocity;
+				currentVelocity = gameObject.GetComponent<Rigidbody2D> ().velocity;
 		
 				if (!isFarting) {
 						if (!landedTrigger.isLanded) {
 				
 								isJumping = true;
 				
-								if (((Rigidbody2D)gameObject.GetComponent<Rigidbody2D> ()).velocity.y > 0) {			  
+								if (gameObject.GetComponent<Rigidbody2D> ().velocity.y > 0) {			  
 					
 										if (!character.anim.CurrentClip.Equals ("jump") && !isGirando)
 												character.anim.Play ("jump");
@@ -388,9 +388,9 @@ public class Basic2DGameObjectController : MonoBehaviour
 				lastStepTimeElapsed += Time.deltaTime;
 				if (lastStepTimeElapsed > nextStepTime && landedTrigger.isLanded) {
 						if (!onGump) 
-								audioSource.clip = audioSteps [(int)UnityEngine.Random.Range (0, 4)];
+								audioSource.clip = audioSteps [UnityEngine.Random.Range (0, 4)];
 						else
-								audioSource.clip = audioStepsGum [(int)UnityEngine.Random.Range (0, 2)];
+								audioSource.clip = audioStepsGum [UnityEngine.Random.Range (0, 2)];
 			
 			
 						audioSource.Play ();

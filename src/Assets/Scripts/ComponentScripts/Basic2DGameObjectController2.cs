@@ -107,8 +107,8 @@ public class Basic2DGameObjectController2 : MonoBehaviour
 				isFalling = false;
 				jumpTime = 0.0f;
 
-				jumpStartPos = (((Rigidbody2D)gameObject.GetComponent<Rigidbody2D> ()).transform).position;
-				jumpFinishPos = new Vector3 ((((Rigidbody2D)gameObject.GetComponent<Rigidbody2D> ()).transform).position.x, (((Rigidbody2D)gameObject.GetComponent<Rigidbody2D> ()).transform).position.y + jumpAltitude, 0);
+				jumpStartPos = gameObject.GetComponent<Rigidbody2D> ().transform.position;
+				jumpFinishPos = new Vector3 (gameObject.GetComponent<Rigidbody2D> ().transform.position.x, gameObject.GetComponent<Rigidbody2D> ().transform.position.y + jumpAltitude, 0);
 
 
 		}
@@ -165,7 +165,7 @@ public class Basic2DGameObjectController2 : MonoBehaviour
 						doubleJumpUsed = false;
 				}
 
-				currentVelocity = (Vector3)((Rigidbody2D)gameObject.GetComponent<Rigidbody2D> ()).velocity;
+				currentVelocity = gameObject.GetComponent<Rigidbody2D> ().velocity;
 
 				if (isJumping) {
 						jumpTime += Time.deltaTime;
@@ -179,11 +179,11 @@ public class Basic2DGameObjectController2 : MonoBehaviour
 								gameObject.GetComponent<Rigidbody2D> ().velocity = currentVelocity;
 
 								newJumpY = easeOutSine (jumpTime, jumpStartPos.y, jumpAltitude, totalJumpTime);
-								jumpPosition.x = (((Rigidbody2D)gameObject.GetComponent<Rigidbody2D> ()).transform).position.x;
+								jumpPosition.x = gameObject.GetComponent<Rigidbody2D> ().transform.position.x;
 								jumpPosition.y = newJumpY;
 								jumpPosition.z = 0;
 				
-								(((Rigidbody2D)gameObject.GetComponent<Rigidbody2D> ()).transform).position = jumpPosition;
+								gameObject.GetComponent<Rigidbody2D> ().transform.position = jumpPosition;
 						} else {
 								currentVelocity.y = 0;
 								gameObject.GetComponent<Rigidbody2D> ().velocity = currentVelocity;

@@ -109,7 +109,7 @@ public class Birdy : EnemyBase
 
     public virtual void DieState()
     {
-		_gameLogic.AddPoints(pointValue,true, (Vector2)gameObject.transform.position);
+		_gameLogic.AddPoints(pointValue,true, gameObject.transform.position);
         CreateExplotion();
         Destroy(gameObject);
     }

@@ -8,7 +8,7 @@ public class GlotomInjuredState : FSMState<Glotom>
 
     public override void Enter()
     {
-        Owner.gameLogic.AddPoints(Owner.pointValue, true, (Vector2)gameObject.transform.position);
+        Owner.gameLogic.AddPoints(Owner.pointValue, true, gameObject.transform.position);
         Owner.animations.Play("glotom_die");
 
         GetComponent<Rigidbody2D>().isKinematic = false;

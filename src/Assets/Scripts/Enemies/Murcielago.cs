@@ -26,7 +26,7 @@ public class Murcielago : EnemyBase
 		
 		_FSM = new FiniteStateMachine<Murcielago>(this);
 		
-		_animations = (tk2dSpriteAnimator)gameObject.GetComponentInChildren<tk2dSpriteAnimator>();
+		_animations = gameObject.GetComponentInChildren<tk2dSpriteAnimator>();
 		
 		_audioSource = gameObject.AddComponent<AudioSource>();
 		_audioSource.volume = 0.8f;

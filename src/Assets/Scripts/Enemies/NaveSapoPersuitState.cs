@@ -14,7 +14,7 @@ public class NaveSapoPersuitState : FSMState<NaveSapo> {
 		
 		Vector2 currentPos = Owner.GetComponent<Rigidbody2D>().transform.position;
 		
-		Vector2 rayCastOrigin = (Vector2) Owner.floorDetectorPos.transform.position;
+		Vector2 rayCastOrigin = Owner.floorDetectorPos.transform.position;
 		RaycastHit2D floorHit = Physics2D.Raycast(rayCastOrigin,-new Vector2(0f,1f));
 		
 		if(floorHit && floorHit.collider.tag == "floor"){

@@ -14,7 +14,7 @@ public class TriggerShowInstructions : MonoBehaviour
 	
 	private void Start()
 	{
-		gameLogic = GameObject.Find ("GameLogic").GetComponent("GameLogic").GetComponent<GameLogic>();
+		gameLogic = GameObject.Find ("GameLogic").GetComponent<GameLogic>();
 	}
 	
 	private void OnTriggerEnter2D (Collider2D collider)
