@@ -16,8 +16,7 @@ namespace UnityEngine.SocialPlatforms
 
 	public class LocalUser
 	{
-		public bool authenticated, underage;
-		public string userName = "", id = "";
+		public bool authenticated;
 		public void Authenticate(Action<bool> callback) { callback(authenticated); }
 	}
 }

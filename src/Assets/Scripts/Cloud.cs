@@ -12,7 +12,6 @@ public class Cloud : MonoBehaviour {
 		{
 			Vector3 cameraPos = gameCamera.GetComponent<Camera>().transform.position;
 			Vector3 newPos = Camera.main.ViewportToWorldPoint(new Vector3(1f, 0f, transform.position.z - cameraPos.z));
-			newPos.x = newPos.x;
 			newPos.y = transform.position.y;
 			newPos.z = transform.position.z;
 			

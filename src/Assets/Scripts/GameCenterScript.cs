@@ -66,11 +66,6 @@ public class GameCenterScript : MonoBehaviour
             {
                 Debug.Log("Authentication successful");
 
-                string userInfo = "Username: " + Social.localUser.userName +
-                    "\nUser ID: " + Social.localUser.id +
-                    "\nIsUnderage: " + Social.localUser.underage;
-
-
                 if (debugText)
                 {
                     debugText.text = "Authenticate Sucess!";

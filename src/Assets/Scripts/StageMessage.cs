@@ -7,7 +7,6 @@ public class StageMessage : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		_guiText.gameObject.transform.position = new Vector3(0.5f, 1.1f, 0);
-		int levelNum = GameData.currentLevel +1;
 		_guiText.text = "Let's FARTY!!!";
 		 iTween.MoveBy(this.gameObject, iTween.Hash("y", -0.3f, "easeType", "easeOutQuad", "time", 2f, "oncomplete", "InOnComplete"));
 

@@ -16,8 +16,6 @@ public class RabitController : MonoBehaviour
 	
 	private void Update ()
 	{
-		Vector3 rabitPos = rabit.transform.position;
-		
 		if(gameLogic.inputManager.touchBegan) {
 			Vector3 targetPos = new Vector3(gameLogic.inputManager.touchPos.x, gameLogic.inputManager.touchPos.y, 0);
 			Vector3 t = Camera.main.ScreenToWorldPoint(targetPos);
