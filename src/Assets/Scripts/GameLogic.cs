@@ -89,7 +89,7 @@ public class GameLogic : MonoBehaviour
 		
 		musicController = GetComponent<MusicController>();
 		
-		setStat("diamondsCollected", 0);
+		setStat(LevelStats.DIAMONDS_COLLECTED_KEY, 0);
 		LevelStats.totalDiamonds = 0;
 		
 		Screen.orientation = ScreenOrientation.LandscapeRight;
@@ -245,7 +245,7 @@ public class GameLogic : MonoBehaviour
 			o.parent = null;
 		}
 		
-		addToStat("points", points);
+		addToStat(LevelStats.POINTS_KEY, points);
 	}
 	
 	public void AddScore(int scoreToAdd, bool showMessage = false, Vector3 position = default(Vector3))

@@ -318,9 +318,9 @@ public class IdnetGui : MonoBehaviour
       var highscores = Idnet.I.Highscores;
 
       var bottom = -20;
-      var leaderboardPage = (Idnet.I.LeaderboardPage - 1) * 10 + 1;
+      var firstRank = (Idnet.I.LeaderboardPage - 1) * LeaderboardPageSize + 1;
 
-      var pageEnd = leaderboardPage + highscores.Count - 1;
+      var pageEnd = firstRank + highscores.Count - 1;
 
 
       float scoreWidth = ContentRect.width;
@@ -354,7 +354,7 @@ public class IdnetGui : MonoBehaviour
         if (string.IsNullOrEmpty(nickname)) { nickname = "Anonymous"; }
 
         var displayRank = i;
-        displayRank += leaderboardPage;
+        displayRank += firstRank;
 
         Gui.leaderboardeStyle.normal.textColor = Idnet.User.Current.Pid == highscores[i].Pid ? Gui.IdnetBlue : Color.black;
         GUI.DrawTexture(new Rect(ContentRect.x + 8 - 135, ContentRect.y + (bottom - 40), 575, 37), Gui.stripe);
@@ -372,7 +372,7 @@ public class IdnetGui : MonoBehaviour
 
 
       Gui.leaderboardeStyle.normal.textColor = Color.black;
-      GUI.enabled = Gui.Interactable && (leaderboardPage > 1);
+      GUI.enabled = Gui.Interactable && (firstRank > 1);
       float buttonWidth = ContentRect.width / 3;
 
       GUI.Label(new Rect(ContentRect.x - 56 + 30, ContentRect.y + bottom - 19, 140, 140), Gui.GreenButtonBG, Gui.leaderboardeStyle);
@@ -386,7 +386,7 @@ public class IdnetGui : MonoBehaviour
       GUI.enabled = Gui.Interactable;
       GUI.color = Color.grey;
 
-      GUI.Label(new Rect(ContentRect.x + buttonWidth, ContentRect.y + bottom, buttonWidth, 18), leaderboardPage + " / " + pageEnd, Gui.linkStyle);
+      GUI.Label(new Rect(ContentRect.x + buttonWidth, ContentRect.y + bottom, buttonWidth, 18), firstRank + " / " + pageEnd, Gui.linkStyle);
       GUI.color = Color.white;
 
       GUI.enabled = Gui.Interactable && (!(highscores.Count < LeaderboardPageSize));
