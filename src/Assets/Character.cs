@@ -223,7 +223,7 @@ public class Character : MonoBehaviour {
         FSM.ChangeState(gameObject.AddComponent<CharacterPrepareArcherState>());
     }
 
-    private void StartFight(int cant) {
+    private void StartFight(int zoneId) {
  
     }
 
@@ -268,11 +268,11 @@ public class Character : MonoBehaviour {
         }
 
         if (FSM.currentState is CharacterMoveDamageState) {
-            CharacterMoveDamageState cmds = (CharacterMoveDamageState)FSM.currentState;
-            cmds.OnCollision(collision);
+            CharacterMoveDamageState damageState = (CharacterMoveDamageState)FSM.currentState;
+            damageState.OnCollision(collision);
         } else if (FSM.currentState is CharacterParachuteState) {
-            CharacterParachuteState cmds = (CharacterParachuteState)FSM.currentState;
-            cmds.OnCollision(collision);
+            CharacterParachuteState parachuteState = (CharacterParachuteState)FSM.currentState;
+            parachuteState.OnCollision(collision);
         }
 
 

@@ -130,16 +130,16 @@ public class CharacterAttackAimState : FSMState<Character>
         audioSource.Play();
         Vector3 shootPos = Owner.shootPos.position;
         shootPos.z = -0.01f;
-        Transform arrowBaseGameObject = Instantiate(Owner.arrowBasePrefab, shootPos, Quaternion.identity) as Transform;
-        arrowBaseGameObject.parent = null;
+        Transform arrowBase = Instantiate(Owner.arrowBasePrefab, shootPos, Quaternion.identity) as Transform;
+        arrowBase.parent = null;
 
-        arrowBaseGameObject.GetComponent<Rigidbody2D>().velocity = arrowInitVelocity;
+        arrowBase.GetComponent<Rigidbody2D>().velocity = arrowInitVelocity;
         GameLogicArcherState glas = Owner.gameLogic.FSM.currentState as GameLogicArcherState;
         if (glas.arrowFollowCamera)
         {
             GameCamera gameCamera = (GameCamera)Camera.main.GetComponent("GameCamera");
 
-            gameCamera.target = arrowBaseGameObject;
+            gameCamera.target = arrowBase;
             gameCamera.setCameraOffset(0.3f, 0.5f);
         }
         Owner.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);

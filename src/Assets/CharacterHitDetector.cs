@@ -10,14 +10,14 @@ public class CharacterHitDetector : MonoBehaviour {
     }
 
 
-    void OnCollisionEnter2D(Collision2D collider) {
-        if (collider.collider.tag.Equals("floor") || collider.collider.tag.Equals("obstacle")) {
-            if (collider.gameObject.GetComponent<ObstacleBase>()) {
-                collider.gameObject.GetComponent<ObstacleBase>().DestroyObstacle(character.onAttack);
+    void OnCollisionEnter2D(Collision2D collision) {
+        if (collision.collider.tag.Equals("floor") || collision.collider.tag.Equals("obstacle")) {
+            if (collision.gameObject.GetComponent<ObstacleBase>()) {
+                collision.gameObject.GetComponent<ObstacleBase>().DestroyObstacle(character.onAttack);
             }
 
 
-			CreateExplotion(collider.contacts[0].point);
+			CreateExplotion(collision.contacts[0].point);
             character.loseLife();
         }
     }

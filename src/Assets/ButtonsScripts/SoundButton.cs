@@ -15,13 +15,13 @@ public class SoundButton : ButtonBase {
 	}
 
 	void SetAlphaState() {
-		Color alpha = guiTexture.color;
+		Color color = guiTexture.color;
 		if (!MusicController.soundActive) {
-			alpha.a = 0.4f;
+			color.a = 0.4f;
 		} else {
-			alpha.a = 1;
+			color.a = 1;
 		}
-		guiTexture.color = alpha;
+		guiTexture.color = color;
 	}
 
 	public override void OnMouseDownAction() {

@@ -27,10 +27,10 @@ public class ArrowBase : MonoBehaviour {
 		
 		_lastAngsBeforeCollide = new Quaternion[2];
 		
-		Quaternion target2 = Quaternion.LookRotation(GetComponent<Rigidbody2D>().velocity);
-		target2.x = 0;
-		target2.y = 0;
-	    GetComponent<Rigidbody2D>().transform.rotation = target2;
+		Quaternion velocityRotation = Quaternion.LookRotation(GetComponent<Rigidbody2D>().velocity);
+		velocityRotation.x = 0;
+		velocityRotation.y = 0;
+	    GetComponent<Rigidbody2D>().transform.rotation = velocityRotation;
 		
 		audioSource = gameObject.AddComponent<AudioSource>();
 		audioSource.volume = 0.8f;
@@ -50,21 +50,21 @@ public class ArrowBase : MonoBehaviour {
 		if (_used)
 			return;
 		
-		Quaternion target2 = Quaternion.LookRotation(GetComponent<Rigidbody2D>().velocity);
+		Quaternion velocityRotation = Quaternion.LookRotation(GetComponent<Rigidbody2D>().velocity);
 		
-		target2.x = 0;
-		target2.y = 0;
+		velocityRotation.x = 0;
+		velocityRotation.y = 0;
 		
-		_lastAngsBeforeCollide[1] = target2;
+		_lastAngsBeforeCollide[1] = velocityRotation;
 		
-		transform.rotation = target2;
+		transform.rotation = velocityRotation;
 		
 	}
 	
 	void OnTriggerEnter2D(Collider2D collider) {
         if (collider.gameObject.tag.Equals("destroyable")) {
-			DestroyableBase temp = collider.gameObject.GetComponent("DestroyableBase") as DestroyableBase;
-			temp.Damage(_damage);
+			DestroyableBase destroyable = collider.gameObject.GetComponent("DestroyableBase") as DestroyableBase;
+			destroyable.Damage(_damage);
 			gameLogic.gameCamera.DoRumble(10,0.15f);
 			if (arrowHitPrefab)
 				CreateHitEffect(transform.position);
@@ -89,8 +89,8 @@ public class ArrowBase : MonoBehaviour {
 		} 
         else if (collision.gameObject.tag.Equals("destroyable"))
         {
-			DestroyableBase temp = collision.gameObject.GetComponent("DestroyableBase") as DestroyableBase;
-			temp.Damage(_damage);
+			DestroyableBase destroyable = collision.gameObject.GetComponent("DestroyableBase") as DestroyableBase;
+			destroyable.Damage(_damage);
 			if (arrowHitPrefab)
 				CreateHitEffect(new Vector3(collision.contacts[0].point.x, collision.contacts[0].point.y, 0));
         }

@@ -25,21 +25,21 @@ public class BombArrow : ArrowBase {
 		if (_used)
 			return;
 		
-		Quaternion target2 = Quaternion.LookRotation(GetComponent<Rigidbody2D>().velocity);
+		Quaternion velocityRotation = Quaternion.LookRotation(GetComponent<Rigidbody2D>().velocity);
 		
-		target2.x = 0;
-		target2.y = 0;
+		velocityRotation.x = 0;
+		velocityRotation.y = 0;
 		
-		_lastAngsBeforeCollide[1] = target2;
+		_lastAngsBeforeCollide[1] = velocityRotation;
 		
-		transform.rotation = target2;
+		transform.rotation = velocityRotation;
 		
 	}
 	
 	void OnTriggerEnter2D(Collider2D collider) {
         if (collider.gameObject.tag.Equals("destroyable")) {
-			DestroyableBase temp = collider.gameObject.GetComponent("DestroyableBase") as DestroyableBase;
-			temp.Damage(_damage);
+			DestroyableBase destroyable = collider.gameObject.GetComponent("DestroyableBase") as DestroyableBase;
+			destroyable.Damage(_damage);
 			gameLogic.gameCamera.DoRumble(10,0.15f);
 			if (arrowHitPrefab)
 				CreateHitEffect(transform.position);
@@ -64,8 +64,8 @@ public class BombArrow : ArrowBase {
 		} 
         else if (collision.gameObject.tag.Equals("destroyable"))
         {
-			DestroyableBase temp = collision.gameObject.GetComponent("DestroyableBase") as DestroyableBase;
-			temp.Damage(_damage);
+			DestroyableBase destroyable = collision.gameObject.GetComponent("DestroyableBase") as DestroyableBase;
+			destroyable.Damage(_damage);
 			if (arrowHitPrefab)
 				CreateHitEffect(new Vector3(collision.contacts[0].point.x, collision.contacts[0].point.y, 0));
         }

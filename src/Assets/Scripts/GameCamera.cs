@@ -36,7 +36,7 @@ public class GameCamera : MonoBehaviour
 	bool _rumbleActive = false;
 	float _rumbleIntensity = 0;
 	float _rumbleTime = 0;
-	float _rumbleElsapsedTime = 0;
+	float _rumbleElapsedTime = 0;
 
 	void Start () 
 	{
@@ -51,7 +51,7 @@ public class GameCamera : MonoBehaviour
 		_rumbleActive = true;
 		_rumbleIntensity = intensity;
 		_rumbleTime = time;
-		_rumbleElsapsedTime = 0;
+		_rumbleElapsedTime = 0;
 	}
 
 	public void setGoalPosition(float x, float y)
@@ -85,24 +85,24 @@ public class GameCamera : MonoBehaviour
 			if(followOnY)
 				goalPosition.y = target.position.y;
 		}
-		Vector3 returningTargetGreenPosition = goalPosition;
+		Vector3 finalPosition = goalPosition;
 		Vector3 zeroZeroWorldPosition = _camera.ViewportToWorldPoint(new Vector3(0,0, myCameraZIndex));
-		Vector3 screenTopLeftWorldPosition = _camera.ViewportToWorldPoint(new Vector3(finalXCameraPercent,finalYCameraPercent, myCameraZIndex));
+		Vector3 offsetWorldPosition = _camera.ViewportToWorldPoint(new Vector3(finalXCameraPercent,finalYCameraPercent, myCameraZIndex));
 		Vector3 screenBottomRightWorldPosition = _camera.ViewportToWorldPoint(new Vector3(1,0, myCameraZIndex));
 
 		leftTrigger.position = zeroZeroWorldPosition;
 		rightTrigger.position = screenBottomRightWorldPosition;
-		float screenDistanceX = screenTopLeftWorldPosition.x - zeroZeroWorldPosition.x;
-		float screenDistanceY = screenTopLeftWorldPosition.y - zeroZeroWorldPosition.y;
-		returningTargetGreenPosition.x+=screenDistanceX;
-		returningTargetGreenPosition.y+=screenDistanceY;
+		float screenDistanceX = offsetWorldPosition.x - zeroZeroWorldPosition.x;
+		float screenDistanceY = offsetWorldPosition.y - zeroZeroWorldPosition.y;
+		finalPosition.x+=screenDistanceX;
+		finalPosition.y+=screenDistanceY;
 
-		if(returningTargetGreenPosition.y<=downLimitY)
+		if(finalPosition.y<=downLimitY)
 		{
-			returningTargetGreenPosition.y = downLimitY;
+			finalPosition.y = downLimitY;
 		}
-		returningTargetGreenPosition.z = goalPosition.z;
-		return returningTargetGreenPosition;
+		finalPosition.z = goalPosition.z;
+		return finalPosition;
 	}
 
 	void FixedUpdate () 
@@ -121,8 +121,8 @@ public class GameCamera : MonoBehaviour
 		}
 
 		if (_rumbleActive) {
-			_rumbleElsapsedTime += Time.deltaTime;
-			if (_rumbleElsapsedTime > _rumbleTime) {
+			_rumbleElapsedTime += Time.deltaTime;
+			if (_rumbleElapsedTime > _rumbleTime) {
 				_rumbleActive = false;
 			}
 			else{

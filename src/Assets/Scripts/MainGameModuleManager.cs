@@ -107,15 +107,15 @@ public class MainGameModuleManager : MonoBehaviour {
 		if(nextTriggerActiveModule)
 		{
 			
-			Vector2 moduleInitPos = new Vector2(0,0);
-			moduleInitPos.x = rightLimitTrigger.position.x + 20;
-			moduleInitPos.y = this.moduleInitPos.transform.position.y;
-			this.nextModuleInitPos.transform.position = moduleInitPos;
+			Vector2 nextModulePos = new Vector2(0,0);
+			nextModulePos.x = rightLimitTrigger.position.x + 20;
+			nextModulePos.y = this.moduleInitPos.transform.position.y;
+			this.nextModuleInitPos.transform.position = nextModulePos;
 			
 			this.nextModuleInitPos.transform.Translate(new Vector3(50,0,0));
 			
 			nextTriggerActiveModule.gameObject.SetActive(true);
-			nextTriggerActiveModule.transform.position = moduleInitPos;
+			nextTriggerActiveModule.transform.position = nextModulePos;
 			
 			if(nextTriggerGoFaster)
 			{

@@ -9,10 +9,10 @@ public class SuperJumpObject : MonoBehaviour {
 		character = GameObject.Find("Character").GetComponent<Character>();
 	}
 	
-	void OnTriggerEnter2D(Collider2D collision) {
+	void OnTriggerEnter2D(Collider2D collider) {
 		if (used)
 			return;
-		if (collision.name.Equals("Character")) {
+		if (collider.name.Equals("Character")) {
 			Debug.Log("SUPER JUMP");
 			used = true;
 			character.controller.jump(true);

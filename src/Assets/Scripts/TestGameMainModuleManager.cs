@@ -14,7 +14,7 @@ public class TestGameMainModuleManager : MainGameModuleManager {
 	public int dropsToEnd = 2;
 	private float finishDelayTimeElapsed;
 	private float finishDelay = 3;
-	private bool onDelayFinished;
+	private bool dropsFinished;
 	
 	// Use this for initialization
 	void Start () {
@@ -52,13 +52,13 @@ public class TestGameMainModuleManager : MainGameModuleManager {
 			}
 		}else
 		{
-			if(onDelayFinished == true)
+			if(dropsFinished == true)
 			{
 				finishDelayTimeElapsed += Time.deltaTime;
 				
 				if(finishDelayTimeElapsed >= finishDelay)
 				{
-					onDelayFinished = true;
+					dropsFinished = true;
 					isActive = false;
 					ShowNextModuleTrigger();
 				}
@@ -77,7 +77,7 @@ public class TestGameMainModuleManager : MainGameModuleManager {
 					if(totalDrops >= this.dropsToEnd)
 					{
 						
-						onDelayFinished = true;
+						dropsFinished = true;
 						
 						
 						

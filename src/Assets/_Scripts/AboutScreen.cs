@@ -41,9 +41,9 @@ public class AboutScreen : MonoBehaviour {
         
         bgTransparent.transform.position = new Vector3(0.5f, 0.5f, 2.3f);
         bgTransparent.pixelInset = new Rect(-Screen.width / 2, -Screen.height / 2, Screen.width + 4, Screen.height + 4);
-        Color alpha = bgTransparent.color;
-        alpha.a = 0;
-        bgTransparent.color = alpha;
+        Color bgColor = bgTransparent.color;
+        bgColor.a = 0;
+        bgTransparent.color = bgColor;
     }
 
 }

@@ -26,13 +26,13 @@ public class GUIStamina : MonoBehaviour {
 
     private Rect baseTextureRec = new Rect();
     private Rect barTextureRec = new Rect();
-    private Rect interalBarTextureRec = new Rect();
+    private Rect internalBarTextureRec = new Rect();
     private Rect smokeTextureRec = new Rect();
     private Rect smokeTextureRec2 = new Rect();
     private Rect smokeTextRec = new Rect();
     
     private bool showBarUpAnimation;
-    private float barUpTimeElpased;
+    private float barUpTimeElapsed;
     private bool showLight;
     private float lightStateTimeElapsed;
     private float timeToChangeLightState = 0.1f;
@@ -48,7 +48,7 @@ public class GUIStamina : MonoBehaviour {
 
         baseTextureRec = new Rect(7*multiplyFactor, 9*multiplyFactor, 282 * multiplyFactor, 73 * multiplyFactor);
         barTextureRec = new Rect(85 * multiplyFactor, 17 * multiplyFactor, 185 * multiplyFactor, 43 * multiplyFactor);
-        interalBarTextureRec = new Rect(0 , 0 , 185 * multiplyFactor, 43 * multiplyFactor);
+        internalBarTextureRec = new Rect(0 , 0 , 185 * multiplyFactor, 43 * multiplyFactor);
         smokeTextureRec = new Rect(8 * multiplyFactor, 2 * multiplyFactor, 87 * multiplyFactor, 71 * multiplyFactor);
         smokeTextureRec2 = new Rect(8 * multiplyFactor, 2 * multiplyFactor, 87 * multiplyFactor, 71 * multiplyFactor);
         smokeTextRec = new Rect(28 * multiplyFactor, 25 * multiplyFactor, 120 * multiplyFactor, 120 * multiplyFactor);
@@ -56,7 +56,7 @@ public class GUIStamina : MonoBehaviour {
 
     private void OnGUI() {
 
-        Color auxColor = GUI.color;
+        Color guiColor = GUI.color;
         GUI.DrawTexture(baseTextureRec, baseTexture, ScaleMode.ScaleToFit, true);
 
 
@@ -69,24 +69,24 @@ public class GUIStamina : MonoBehaviour {
         
         GUI.BeginGroup(staminaRec);
         if (!showBarUpAnimation) {
-         GUI.DrawTexture(interalBarTextureRec, barTexture, ScaleMode.ScaleToFit, true);
+         GUI.DrawTexture(internalBarTextureRec, barTexture, ScaleMode.ScaleToFit, true);
         }
         GUI.EndGroup();
 
         if (showBarUpAnimation) {
             if (showLight) {
-                auxColor.a = 1;
-                GUI.color = auxColor;
+                guiColor.a = 1;
+                GUI.color = guiColor;
             }
             else{
-                auxColor.a = 0.4f;
-                GUI.color = auxColor;
+                guiColor.a = 0.4f;
+                GUI.color = guiColor;
             }
         }
 
         GUI.DrawTexture(smokeTextureRec2, smokeTexture, ScaleMode.ScaleToFit, true);
-        auxColor.a = 1;
-        GUI.color = auxColor;
+        guiColor.a = 1;
+        GUI.color = guiColor;
     }
 
     public void SuperFart() {
@@ -99,12 +99,12 @@ public class GUIStamina : MonoBehaviour {
         stamina = 0;
     }
 
-    public void ChangeStamina(float newValue) {
+    public void ChangeStamina(float amount) {
         if (stamina == 1) {
             return;
         }
 
-        stamina += newValue;
+        stamina += amount;
         if (stamina >= 1) {
             GetComponent<AudioSource>().Play();
             press.gameObject.SetActive(true);
@@ -133,7 +133,7 @@ public class GUIStamina : MonoBehaviour {
         }
 
         if (showBarUpAnimation) {
-            barUpTimeElpased += Time.deltaTime;
+            barUpTimeElapsed += Time.deltaTime;
             lightStateTimeElapsed += Time.deltaTime;
             if (lightStateTimeElapsed > timeToChangeLightState) {
                 lightStateTimeElapsed = 0;

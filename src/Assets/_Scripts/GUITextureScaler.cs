@@ -31,7 +31,7 @@ public class GUITextureScaler : MonoBehaviour {
 	}
 
 
-    public static float GetMuliplayFactor() {
+    public static float GetMultiplyFactor() {
         float baseResolutionX = 1024;
         float baseResolutionY = 768;
         float multiplyFactorX = Screen.width / baseResolutionX;

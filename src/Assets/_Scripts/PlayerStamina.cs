@@ -13,8 +13,8 @@ public class PlayerStamina : MonoBehaviour {
 	
 	}
 
-    public void addStamina(float newValue) {
-        stamina += newValue;
+    public void addStamina(float amount) {
+        stamina += amount;
         if (stamina < 0) {
             stamina = 0;
         }

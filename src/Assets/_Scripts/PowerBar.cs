@@ -20,7 +20,7 @@ public class PowerBar : MonoBehaviour {
 
         transform.position = new Vector2(-0.2f, 0.5f);
 
-        movePercent = 330 * GUITextureScaler.GetMuliplayFactor()/Screen.height;
+        movePercent = 330 * GUITextureScaler.GetMultiplyFactor()/Screen.height;
 
         iTween.MoveTo(gameObject, iTween.Hash("name","showTween", "x", 0.17f, "time", 0.5f, "easeType", "easeOutQuad", "oncomplete", "OnEntranceCompleted"));
     }

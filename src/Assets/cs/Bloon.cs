@@ -69,8 +69,8 @@ public class Bloon : PowerUpBase {
 
 	void Update () {
 
-		Vector2 forwadVelocity = new Vector2 (-2, 0);
-		GetComponent<Rigidbody2D>().velocity = forwadVelocity;
+		Vector2 forwardVelocity = new Vector2 (-2, 0);
+		GetComponent<Rigidbody2D>().velocity = forwardVelocity;
 
 	}
 }

@@ -89,12 +89,12 @@ public class PowerUpBase : MonoBehaviour {
 		}
 	}
 
-	void OnCollisionEnter2D(Collision2D collider){
+	void OnCollisionEnter2D(Collision2D collision){
 		
-		if (collider.collider.name.Equals ("HeadCollider")) {
+		if (collision.collider.name.Equals ("HeadCollider")) {
 			consume();
 		}else{			
-			if(collider.collider.tag.Equals("Player")){
+			if(collision.collider.tag.Equals("Player")){
 				consume();
 			}
 		}

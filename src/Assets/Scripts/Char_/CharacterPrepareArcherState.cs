@@ -40,11 +40,11 @@ public class CharacterPrepareArcherState : FSMState<Character>
     {
         GameCamera gameCamera = Camera.main.GetComponent("GameCamera") as GameCamera;
         GameLogicArcherState state = this.Owner.gameLogic.FSM.currentState as GameLogicArcherState;
-        Vector3 fianlPosition = state.archerStateCameraPosition;
+        Vector3 finalPosition = state.archerStateCameraPosition;
         Vector2 finalOffset = state.archerStateCameraOffset;
         gameCamera.target = null;
         gameCamera.setCameraOffset(finalOffset.x, finalOffset.y);
-        gameCamera.setGoalPosition(fianlPosition.x, fianlPosition.y);
-        gameCamera.setGoalZ(fianlPosition.z);
+        gameCamera.setGoalPosition(finalPosition.x, finalPosition.y);
+        gameCamera.setGoalZ(finalPosition.z);
     }
 }

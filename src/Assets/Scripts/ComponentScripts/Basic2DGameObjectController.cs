@@ -116,11 +116,11 @@ public class Basic2DGameObjectController : MonoBehaviour
 		
 				character.anim.Play ("farty");
 
-				int randnum = UnityEngine.Random.Range (0, 6);
+				int fartIndex = UnityEngine.Random.Range (0, 6);
 		
-				Debug.Log ("PEDO:" + randnum);
+				Debug.Log ("PEDO:" + fartIndex);
 		
-				character.fartAudioSource.clip = character.fartsList [randnum];
+				character.fartAudioSource.clip = character.fartsList [fartIndex];
 				
 				character.fartAudioSource.Play ();
 				character.fartBaseAudioSource.Play ();
@@ -411,8 +411,8 @@ public class Basic2DGameObjectController : MonoBehaviour
 		//Cria fumaça
 		private void CreateStepSmoke ()
 		{
-				Transform soundInst = (Transform)Instantiate (character.smokeRunPrefab, character.smokeRunInitPos.position, Quaternion.identity);
-				soundInst.parent = null; 								//detach gameobject
+				Transform smoke = (Transform)Instantiate (character.smokeRunPrefab, character.smokeRunInitPos.position, Quaternion.identity);
+				smoke.parent = null; 								//detach gameobject
 		}
 		
 		public bool onGump = false;

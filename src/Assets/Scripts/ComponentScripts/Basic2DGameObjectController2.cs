@@ -141,7 +141,7 @@ public class Basic2DGameObjectController2 : MonoBehaviour
 				return c * Mathf.Sin (t / d * (Mathf.PI / 2)) + b;
 		}
 
-		public float easeOutQuartz (float t, float b, float c, float d)
+		public float easeOutQuart (float t, float b, float c, float d)
 		{
 				t /= d;
 				t--;

@@ -17,10 +17,10 @@ public class RabitController : MonoBehaviour
 	private void Update ()
 	{
 		if(gameLogic.inputManager.touchBegan) {
-			Vector3 targetPos = new Vector3(gameLogic.inputManager.touchPos.x, gameLogic.inputManager.touchPos.y, 0);
-			Vector3 t = Camera.main.ScreenToWorldPoint(targetPos);
-			finalPos = t;
-			Debug.Log("FINAL POS:" + targetPos + "-" + t);
+			Vector3 touchScreenPos = new Vector3(gameLogic.inputManager.touchPos.x, gameLogic.inputManager.touchPos.y, 0);
+			Vector3 touchWorldPos = Camera.main.ScreenToWorldPoint(touchScreenPos);
+			finalPos = touchWorldPos;
+			Debug.Log("FINAL POS:" + touchScreenPos + "-" + touchWorldPos);
 		}
 
 	}

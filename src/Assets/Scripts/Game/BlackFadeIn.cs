@@ -8,9 +8,9 @@ public class BlackFadeIn : MonoBehaviour {
 	void Start () {
 		
 		transform.position = new Vector3(0,0,6f);
-		var amountToFadeIn = blackTexture.color;
-		amountToFadeIn.a = 1f;
-		blackTexture.color = amountToFadeIn;
+		var startColor = blackTexture.color;
+		startColor.a = 1f;
+		blackTexture.color = startColor;
 		blackTexture.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		iTween.FadeTo(blackTexture.gameObject,iTween.Hash("alpha",0, "easeType", "linear", "time", 1.4f, "oncomplete","OnComplete", "oncompletetarget", gameObject));
 	

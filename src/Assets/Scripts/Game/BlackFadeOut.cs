@@ -9,9 +9,9 @@ public class BlackFadeOut : MonoBehaviour {
 	void Start () {
 		
 		transform.position = new Vector3(0,0,6f);
-		var amountToFadeIn = blackTexture.color;
-		amountToFadeIn.a = 0f;
-		blackTexture.color = amountToFadeIn;
+		var startColor = blackTexture.color;
+		startColor.a = 0f;
+		blackTexture.color = startColor;
 		blackTexture.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		iTween.FadeTo(blackTexture.gameObject,iTween.Hash("alpha",1, "easeType", "linear", "time",1f, "oncomplete","OnCompleteFadeOut", "oncompletetarget", targetGameObject));
 	

@@ -16,8 +16,8 @@ public class CheckForAcherZoneCompletionAction : GameAction
 		if(currentState is GameLogicArcherState)
 		{
 			GameLogicArcherState archerState = currentState as GameLogicArcherState;
-			int acount = gameLogic.GetEnemyCountForZoneId(archerState.archerZoneId);
-			if(acount == 0)
+			int enemyCount = gameLogic.GetEnemyCountForZoneId(archerState.archerZoneId);
+			if(enemyCount == 0)
 				return true;
 		}
 		return false;

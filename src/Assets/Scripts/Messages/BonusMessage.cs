@@ -37,9 +37,9 @@ public class BonusMessage : MonoBehaviour {
 		bonus.Add(bonus4);
 	}
 	
-	public void ShowBonusMessage (int num) {
+	public void ShowBonusMessage (int bonusIndex) {
 
-		if(num > 4) {
+		if(bonusIndex > 4) {
 			return;
 		}
 
@@ -51,14 +51,14 @@ public class BonusMessage : MonoBehaviour {
 			currentBonus.gameObject.SetActive(false);
 		}
 
-		if(num == 4) {
+		if(bonusIndex == 4) {
 			
 			GetComponent<AudioSource>().Play ();
 			onBonusReached = true;
 			currentBonus = reachedMessage;
 			
 		}else {
-			currentBonus = bonus[num];
+			currentBonus = bonus[bonusIndex];
 			
 		}
 

@@ -36,8 +36,8 @@ public class GameLogicGameOverState : FSMState<GameLogic>
 		Owner.HideGUIStaminaBar();
 		Owner.HideGUIScore();
 		
-		Transform o = Instantiate(Owner.finalScreenPrefab, new Vector3(0, 0, 0), Quaternion.identity) as Transform;
-		o.parent = null;
+		Transform finalScreen = Instantiate(Owner.finalScreenPrefab, new Vector3(0, 0, 0), Quaternion.identity) as Transform;
+		finalScreen.parent = null;
 	}
 	
 	public override void Execute ()

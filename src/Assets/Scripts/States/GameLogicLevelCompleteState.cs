@@ -19,8 +19,8 @@ public class GameLogicLevelCompleteState : FSMState<GameLogic>
 		Owner.HideGUIStaminaBar();
 		Owner.HideGUIScore();
 		
-		Transform o = Instantiate(Owner.levelCompleteMessagePrefab, new Vector3(0, 0, 0), Quaternion.identity) as Transform;
-		o.parent = null;
-		o.GetComponentInChildren<PointsCounter>().totalPoints = Mathf.Max(Owner.getStat(LevelStats.POINTS_KEY), 0);
+		Transform levelCompleteMessage = Instantiate(Owner.levelCompleteMessagePrefab, new Vector3(0, 0, 0), Quaternion.identity) as Transform;
+		levelCompleteMessage.parent = null;
+		levelCompleteMessage.GetComponentInChildren<PointsCounter>().totalPoints = Mathf.Max(Owner.getStat(LevelStats.POINTS_KEY), 0);
 	}
 }
