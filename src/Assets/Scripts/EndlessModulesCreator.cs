@@ -26,9 +26,9 @@ public class EndlessModulesCreator : MonoBehaviour
             {
                 Vector3 pos = modulesToUse[0].position;
                 pos.x = pos.x + (modulesToUse[0].gameObject.GetComponent<Renderer>().bounds.size.x * i);
-                Transform m = Instantiate(modulesToUse[0], pos, Quaternion.identity) as Transform;
-                m.parent = null;
-                modules.Add(m);
+                Transform module = Instantiate(modulesToUse[0], pos, Quaternion.identity) as Transform;
+                module.parent = null;
+                modules.Add(module);
                 
             }
 

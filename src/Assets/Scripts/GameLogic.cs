@@ -110,8 +110,8 @@ public class GameLogic : MonoBehaviour
 	
 	public void ShowHowToPlay()
 	{
-		Transform o = Instantiate(howToPlayPrefab, new Vector3(0, 0, 0), Quaternion.identity) as Transform;
-		o.parent = null;
+		Transform howToPlay = Instantiate(howToPlayPrefab, new Vector3(0, 0, 0), Quaternion.identity) as Transform;
+		howToPlay.parent = null;
 	}
 	
 	public void BonusItemCollected()
@@ -229,8 +229,8 @@ public class GameLogic : MonoBehaviour
 	
 	public void ShowMainMenu()
 	{
-		Transform o = Instantiate(mainMenuPrefabs, new Vector3(0, 0, 0), Quaternion.identity) as Transform;
-		o.parent = null;
+		Transform mainMenu = Instantiate(mainMenuPrefabs, new Vector3(0, 0, 0), Quaternion.identity) as Transform;
+		mainMenu.parent = null;
 	}
 		
 	public void ShowStageMessage () 
@@ -241,8 +241,8 @@ public class GameLogic : MonoBehaviour
 	{
 		if(showMessage) {
 			PointsMessage.pointsToShow = points;
-			Transform o = Instantiate(pointMessagePrefabs, position, Quaternion.identity) as Transform;
-			o.parent = null;
+			Transform pointsMessage = Instantiate(pointMessagePrefabs, position, Quaternion.identity) as Transform;
+			pointsMessage.parent = null;
 		}
 		
 		addToStat(LevelStats.POINTS_KEY, points);
@@ -253,8 +253,8 @@ public class GameLogic : MonoBehaviour
 		if(showMessage) {
 			PointsMessage.pointsToShow = scoreToAdd;
 			position.y ++;
-			Transform o = Instantiate(pointMessagePrefabs, position, Quaternion.identity) as Transform;
-			o.parent = null;
+			Transform pointsMessage = Instantiate(pointMessagePrefabs, position, Quaternion.identity) as Transform;
+			pointsMessage.parent = null;
 		}
 		
 		levelScore += scoreToAdd;

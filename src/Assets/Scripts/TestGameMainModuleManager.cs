@@ -26,9 +26,9 @@ public class TestGameMainModuleManager : MainGameModuleManager {
 		totalDrops ++;
 		Vector2 pos = new Vector2(rightLimitTrigger.position.x, 25);
 		
-		Transform m = Instantiate(objectToDropPrefab, pos, Quaternion.identity) as Transform;
+		Transform droppedObject = Instantiate(objectToDropPrefab, pos, Quaternion.identity) as Transform;
 	
-		m.parent = null;
+		droppedObject.parent = null;
 		
 	}
 	

@@ -28,9 +28,9 @@ public class CandyBall : MonoBehaviour {
 		}	
 		Vector3 pos = explotionPos.position;
 		pos.z = -1;
-		Transform obj = Instantiate(explotionPrefab,pos,Quaternion.identity)as Transform;
-		obj.localScale = explotionPos.localScale;
-		obj.parent = null;
+		Transform explotion = Instantiate(explotionPrefab,pos,Quaternion.identity)as Transform;
+		explotion.localScale = explotionPos.localScale;
+		explotion.parent = null;
 		if(destroyedSound){
 			gameObject.GetComponent<AudioSource>().playOnAwake = false;
 			gameObject.GetComponent<AudioSource>().clip = destroyedSound;

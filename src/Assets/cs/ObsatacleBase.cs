@@ -94,9 +94,9 @@ public class ObsatacleBase : MonoBehaviour {
 		Vector3 pos = transform.position;
 		pos.z = -1;
 
-		Transform obj = Instantiate(explotionPrefab,pos,Quaternion.identity)as Transform;
-		obj.transform.localScale = new Vector3(2,2,2);
-		obj.parent = null;
+		Transform explotion = Instantiate(explotionPrefab,pos,Quaternion.identity)as Transform;
+		explotion.transform.localScale = new Vector3(2,2,2);
+		explotion.parent = null;
 
 	}
 

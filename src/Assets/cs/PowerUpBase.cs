@@ -106,8 +106,8 @@ public class PowerUpBase : MonoBehaviour {
 		}	
 		Vector3 pos = transform.position;
 		pos.z = -2;
-		Transform obj = Instantiate(consumeEffectPrefab,pos,Quaternion.identity)as Transform;
-		obj.parent = null;
+		Transform consumeEffect = Instantiate(consumeEffectPrefab,pos,Quaternion.identity)as Transform;
+		consumeEffect.parent = null;
 	}
 
 	public virtual void ResetValues(){
