@@ -16,16 +16,16 @@ public class FloatingPlatform : MonoBehaviour {
 		initPos = transform.position;
 	}
 
-	void OnTriggerEnter2D(Collider2D collision)
+	void OnTriggerEnter2D(Collider2D collider)
 	{
-		if (collision.name.Equals ("LandedTrigger")) {
+		if (collider.name.Equals ("LandedTrigger")) {
 			characterIsLanded = true;
 		}
 	}
 
-	void OnTriggerExit2D(Collider2D collision)
+	void OnTriggerExit2D(Collider2D collider)
 	{
-		if (collision.name.Equals ("LandedTrigger")) {
+		if (collider.name.Equals ("LandedTrigger")) {
 			characterIsLanded = false;
 		}
 	}

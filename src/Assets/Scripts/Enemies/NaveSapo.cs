@@ -78,7 +78,7 @@ public class NaveSapo : MonoBehaviour {
 		droppedObject.parent = null;
 	}
 	
-	void OnCollisionEnter2D ( Collision2D collider  ){
+	void OnCollisionEnter2D ( Collision2D collision  ){
 	}
 
 	
